@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Factory for enemies; Awake is empty.
+/// </summary>
+public class EnemiesFactory : RunnerObjectFactory
+{
+    private static EnemiesFactory _instance;
+
+    void Awake()
+    {
+
+    }
+}

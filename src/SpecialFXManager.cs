@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns one-shot effects, indexed by the SpecialFX enum.
+/// </summary>
+public class SpecialFXManager : MonoBehaviour
+{
+	static SpecialFXManager _instance;
+	/// <summary>
+	/// Prefab order must match the SpecialFX enum values.
+	/// </summary>
+	public Transform[] _prefabs;
+	private Transform[] _effects;
+
+    void Awake()
+    {
+    }
+
+	// Use this for initialization
+	void Start()
+	{
+	}
+	
+	public void SpawnSpecialFX(SpecialFX specialFX, Vector3 position)
+	{
+	}
+}
