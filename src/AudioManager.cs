@@ -45,7 +45,7 @@ public class AudioManager : MonoBehaviour
     
     void Start()
     {
-        _appMusicVolume = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetMusicVolume();
+        _appMusicVolume = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetMusicVolume() * 0.1F;
         SetVolume(_appMusicVolume);
     }
     
@@ -91,7 +91,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public void UpdateMusicVolume()
     {
-        _appMusicVolume = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetMusicVolume();
+        _appMusicVolume = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetMusicVolume() * 0.1F;
         SetVolume(_appMusicVolume);
     }
 }

@@ -9,6 +9,6 @@ public class BlocksFactory : RunnerObjectFactory
 
     void Awake()
     {
-
+        _instance = this;
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Despawns blocks once they are 40 units behind on z.
+/// Despawns blocks once they are 40 units behind the hero on x.
 /// </summary>
 public class BlocksManager : RunnerObjectManager
 {
@@ -12,7 +12,13 @@ public class BlocksManager : RunnerObjectManager
     
     void Awake()
     {
-
+        _instance = this;
+        _blocksQueue = new PriorityQueue(64, DistanceHolder.IsBefore);
+    }
+    
+    public override void NotifySpawn(RunnerObjectInstance instance)
+    {
+        _blocksQueue.Push(new DistanceHolder(instance._transform.gameObject, instance._transform.position.x));
     }
 
     void FixedUpdate()
@@ -30,11 +36,11 @@ public class BlocksManager : RunnerObjectManager
         
         float distanceFromCharacter = 40;
         Bounds b = ((DistanceHolder)_blocksQueue.Peek()).go.transform.GetComponent<BlockController>().GetBounds();
-        // Uses the far edge, max.z, so a block goes only when it is fully past the limit.
-        if(b.max.z < -distanceFromCharacter)
+        // Uses the far edge, max.x, so a block goes only when it is fully past the limit behind the hero.
+        if(b.max.x < GameObject.Find("Runner").transform.position.x - distanceFromCharacter)
         {
             // dispose of queued up element
-            ((DistanceHolder)_blocksQueue.Pop()).go.transform.GetComponent<BlockController>().Despawn();
+            ((DistanceHolder)_blocksQueue.Pop()).go.transform.GetComponent<BlockController>().Freeze();
         }
     }
 }

@@ -9,6 +9,6 @@ public class EnemiesFactory : RunnerObjectFactory
 
     void Awake()
     {
-
+        _instance = this;
     }
 }

@@ -13,7 +13,13 @@ public partial class EnemiesManager : RunnerObjectManager
 
     void Awake()
     {
-
+        _instance = this;
+        _enemyQueue = new PriorityQueue(64, DistanceHolder.IsBefore);
+    }
+    
+    public override void NotifySpawn(RunnerObjectInstance instance)
+    {
+        _enemyQueue.Push(new DistanceHolder(instance._transform.gameObject, instance._transform.position.x));
     }
 
     void FixedUpdate()
@@ -45,8 +51,8 @@ public partial class EnemiesManager : RunnerObjectManager
                 enemyTypes[i] = UnityEngine.Random.Range(1,3);
         }
         
-        // One random point on the lane between left and right on y and z; x is 0.
-        Vector3 randomPointInLane = new Vector3(0, UnityEngine.Random.Range(left.y, right.y), UnityEngine.Random.Range(left.z, right.z));
+        // One random point on the lane between left and right.
+        Vector3 randomPointInLane = new Vector3(UnityEngine.Random.Range(left.x, right.x), UnityEngine.Random.Range(left.y, right.y), UnityEngine.Random.Range(left.z, right.z));
         AddEnemy(randomPointInLane, enemyTypes, 10);     
     }
     
@@ -58,10 +64,10 @@ public partial class EnemiesManager : RunnerObjectManager
         float distanceFromCharacter = 40;
         // Only the front of the queue is checked; one enemy at most is removed per physics step.
         Bounds b = ((DistanceHolder)_enemyQueue.Peek()).go.transform.GetComponent<EnemyController>().GetBounds();
-        if(b.max.z < -distanceFromCharacter)
+        if(b.max.x < GameObject.Find("Runner").transform.position.x - distanceFromCharacter)
         {
             // dispose of queued up element
-            ((DistanceHolder)_enemyQueue.Pop()).go.transform.GetComponent<EnemyController>().Despawn();
+            ((DistanceHolder)_enemyQueue.Pop()).go.transform.GetComponent<EnemyController>().Freeze();
         }
     }
 }

@@ -12,6 +12,35 @@ public class LocalizationManager : MonoBehaviour
 	
 	private Language _currentLanguage;
 	
+    void Awake()
+    {
+        // ensure application won't be destroyed while loading new levels
+        DontDestroyOnLoad(gameObject);
+
+        // if there's already one registered, destroy ourselves
+        if (_instance != null && _instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
+        // otherwise, register ourselves and continue executing
+        _instance = this;
+        
+        LoadLanguagePref();
+    }
+	
+	/// <summary>
+	/// The suffix of the current language's assets.
+	/// </summary>
+	public string GetLocalizationAssetsSuffix()
+	{
+		if(_currentLanguage == Language.French)
+			return "FR";
+		
+		return "EN";
+	}
+	
 	public void LoadLanguagePref()
 	{
 		Language storedLanguage = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetLanguagePref();

@@ -7,6 +7,23 @@ public class LocalizedAssetsObserver : MonoBehaviour
     
     private ArrayList _observers;
     
+    void Awake()
+    {
+        // ensure application won't be destroyed while loading new levels
+        DontDestroyOnLoad(gameObject);
+
+        // if there's already one registered, destroy ourselves
+        if (_instance != null && _instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
+        // otherwise, register ourselves and continue executing
+        _instance = this;
+        _observers = new ArrayList();
+    }
+    
     /// <summary>
     /// Registers the asset and loads it at once; registering twice means it reloads twice.
     /// </summary>

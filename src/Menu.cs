@@ -27,6 +27,7 @@ public class Menu : MonoBehaviour
     public Texture _buttonBack;
     public AudioClip _soundOnButtonPressed;
     
+    private Texture _background;
     private int fadeDurationInFrames = 15;
     private bool _fading = false;
     
@@ -58,6 +59,7 @@ public class Menu : MonoBehaviour
         
         if(_justBooted)
         {
+            _justBooted = false;
             Show(_backgroundSplashScreen);
             PushMenuPage(new SplashScreenMenuPage(this));
             
@@ -114,8 +116,19 @@ public class Menu : MonoBehaviour
         ((MenuPage)_menuPageStack.Peek()).OnFocus();
     }
     
+    /// <summary>
+    /// The background of the page, drawn at the fade's colour.
+    /// </summary>
+    public void Show(Texture background)
+    {
+        _background = background;
+    }
+    
     void OnGUI()
     {
+        GUI.color = _guiColor;
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), _background, ScaleMode.StretchToFill, true, 0);
+        
         ((MenuPage)_menuPageStack.Peek()).OnGUI ();
     }
     

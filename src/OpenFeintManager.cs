@@ -29,6 +29,27 @@ public class OpenFeintManager : MonoBehaviour
     
     private bool[] _enemyDeaths; // id matching with index of enemy in list
     
+    void Awake()
+    {
+        // ensure application won't be destroyed while loading new levels
+        DontDestroyOnLoad(gameObject);
+
+        // if there's already one registered, destroy ourselves
+        if (_instance != null && _instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+
+        // otherwise, register ourselves and continue executing
+        _instance = this;
+    }
+    
+    public void NotifyFirstRunDone()
+    {
+        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).SaveFirstRunDone();
+    }
+    
     public void InitializeOpenFeint ()
     {
         env settings = new env(

@@ -14,6 +14,7 @@ public class PropsFactory : RunnerObjectFactory
 
 	private void Awake()
 	{
+		_instance = this;
 	}
 
 }

@@ -13,11 +13,19 @@ public class PropsManager : RunnerObjectManager
 
 	private void Awake()
 	{
-
+		_instance = this;
 	}
 
+	/// <summary>
+	/// Half the time a prop stands at a random point between left and right.
+	/// </summary>
 	public void AddRandomProps (Vector3 left, Vector3 right)
 	{
+		if(Random.value < 0.5f)
+			return;
+		
+		Vector3 position = Vector3.Lerp(left, right, Random.value);
+		AddProp(position, Random.Range(0, ((PropsFactory)GetComponent(typeof(PropsFactory)))._prefabs.Length));
 	}
 
 	/// <summary>
@@ -25,5 +33,6 @@ public class PropsManager : RunnerObjectManager
 	/// </summary>
 	public void AddProp(Vector3 position, int prop)
 	{
+		((PropsFactory)GetComponent(typeof(PropsFactory))).Spawn(prop, position);
 	}
 }

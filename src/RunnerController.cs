@@ -35,6 +35,20 @@ public class RunnerController : MonoBehaviour
 	bool _backupGravity;
 	
 	ContactPoint __contact;
+	
+	public enum RunnerState
+	{
+		forward,
+		rebound,
+	}
+	
+	public float runSpeed;
+	/// <summary>
+	/// Jumps and attacks since the hero left the ground; dualJump is set while the second is under way.
+	/// </summary>
+	public int currentJump;
+	public bool dualJump;
+	public RunnerState _targetState = RunnerState.forward;
 
 	public void PlayAnimation(RunnerAnimation anim)
 	{

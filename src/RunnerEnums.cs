@@ -49,16 +49,16 @@ public enum RunnerAnimation
 }
 
 /// <summary>
-/// count is not a language; it holds the number of languages.
+/// None is not a language; it stands for no stored choice.
 /// </summary>
 public enum Language
 {
-	english,
-	french,
-	count,
+	English,
+	French,
+	None,
 }
 
-public enum SpecialFX
+public enum SpecialFXType
 {
 	barrelExplosion,
 	crateExplosion,

@@ -22,8 +22,8 @@ public class RunnerIntro : MonoBehaviour
     void Start()
     {
         ((OpenFeintManager)FindObjectOfType(typeof(OpenFeintManager))).NotifyFirstRunDone();
-        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).ResetDistance();
-        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).ResetKills();
+        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).ResetLastDistance();
+        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).ResetLastKills();
         
         StartCoroutine("FadeIn");
     }

@@ -11,12 +11,17 @@ public class RunnerObjectController : MonoBehaviour
 	GameObject _camera;
 	RunnerCameraController _runnerCameraController;
 	
+	/// <summary>
+	/// Pooled objects live under their factory, which passes the notices on to its manager.
+	/// </summary>
 	void NotifyFreeze()
 	{
+		transform.parent.GetComponent<RunnerObjectFactory>().NotifyFreeze(_runnerObjectInstance);
 	}
 	
 	void NotifySpawn()
 	{
+		transform.parent.GetComponent<RunnerObjectFactory>().NotifySpawn(_runnerObjectInstance);
 	}
 
 	protected virtual void Reset()
@@ -25,10 +30,20 @@ public class RunnerObjectController : MonoBehaviour
 
 	public void Freeze () 
 	{
+		_runnerObjectInstance.Freeze();
+		NotifyFreeze();
 	}
 
 	public void Spawn(Vector3 position)
 	{
+		Reset();
+		_runnerObjectInstance.Spawn(position);
+		NotifySpawn();
+	}
+
+	public Bounds GetBounds()
+	{
+		return collider ? collider.bounds : renderer.bounds;
 	}
 
 	/// <summary>
@@ -36,5 +51,6 @@ public class RunnerObjectController : MonoBehaviour
 	/// </summary>
 	public void SetInstance(RunnerObjectInstance runnerObjectInstance)
 	{
+		_runnerObjectInstance = runnerObjectInstance;
 	}
 }

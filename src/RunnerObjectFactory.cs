@@ -11,6 +11,7 @@ public class RunnerObjectFactory : MonoBehaviour
 	/// </summary>
 	public RunnerObjectTemplate[] _templates;
 	public CircularBuffer[] _pools;
+	public int _poolSize = 8;
 	/// <summary>
 	/// Stays false until Start has built the pools.
 	/// </summary>
@@ -23,17 +24,64 @@ public class RunnerObjectFactory : MonoBehaviour
 
 	public void Start()
 	{		
+		_templates = new RunnerObjectTemplate[_prefabs.Length];
+		_pools = new CircularBuffer[_prefabs.Length];
+		
+		for(int i = 0; i < _prefabs.Length; i++)
+		{
+			Bounds bounds = _prefabs[i].renderer ? _prefabs[i].renderer.bounds : _prefabs[i].collider.bounds;
+			_templates[i] = new RunnerObjectTemplate(_prefabs[i], bounds.size.x, bounds.size.y);
+			_pools[i] = new CircularBuffer(_poolSize);
+			
+			for(int j = 0; j < _poolSize; j++)
+			{
+				RunnerObjectInstance instance = new RunnerObjectInstance(_templates[i]);
+				instance._transform.parent = transform;
+				instance.SetController(instance._transform.GetComponent<RunnerObjectController>());
+				instance._runnerObjectController.SetInstance(instance);
+				instance.Freeze();
+				AddInstanceToPool(instance);
+			}
+		}
+		
+		_ready = true;
 	}
 
 	private void AddInstanceToPool(RunnerObjectInstance instance)
 	{
+		_pools[System.Array.IndexOf(_templates, instance._template)].Push(instance);
+	}
+
+	/// <summary>
+	/// Takes the instance of the template that was spawned longest ago, parking it first if it is
+	/// still out, and places it; null until the pools exist.
+	/// </summary>
+	public RunnerObjectInstance Spawn(int template, Vector3 position)
+	{
+		if(!_ready)
+			return null;
+		
+		RunnerObjectInstance instance = (RunnerObjectInstance)_pools[template].PopFront();
+		AddInstanceToPool(instance);
+		
+		if(instance._transform.gameObject.active)
+			instance._runnerObjectController.Freeze();
+		
+		instance._runnerObjectController.Spawn(position);
+		return instance;
 	}
 
 	public void NotifySpawn(RunnerObjectInstance instance)
 	{
+		RunnerObjectManager manager = GetComponent<RunnerObjectManager>();
+		if(manager)
+			manager.NotifySpawn(instance);
 	}
 	
 	public void NotifyFreeze(RunnerObjectInstance instance)
 	{
+		RunnerObjectManager manager = GetComponent<RunnerObjectManager>();
+		if(manager)
+			manager.NotifyFreeze(instance);
 	}
 }

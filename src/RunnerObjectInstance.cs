@@ -11,6 +11,9 @@ public class RunnerObjectTemplate
 	
 	public RunnerObjectTemplate(Transform prefab, float width, float height)
 	{
+		_prefab = prefab;
+		_width = width;
+		_height = height;
 	}
 }
 
@@ -25,10 +28,13 @@ public class RunnerObjectInstance
 
 	public RunnerObjectInstance(RunnerObjectTemplate runnerObjectTemplate)
 	{
+		_template = runnerObjectTemplate;
+		_transform = (Transform)Object.Instantiate(runnerObjectTemplate._prefab);
 	}
 	
 	public void SetController(RunnerObjectController runnerObjectController)
 	{
+		_runnerObjectController = runnerObjectController;
 	}
 
 	/// <summary>
@@ -36,13 +42,17 @@ public class RunnerObjectInstance
 	/// </summary>
 	public void Spawn(Vector3 position)
 	{
+		SetPosition(position);
+		_transform.gameObject.active = true;
 	}
 	
 	public void Freeze()
 	{
+		_transform.gameObject.active = false;
 	}
 
 	public void SetPosition(Vector3 position)
 	{
+		_transform.position = position;
 	}
 }

@@ -16,10 +16,13 @@ public class SceneryFactory : RunnerObjectFactory
 
 	private void Awake()
 	{
+		_instance = this;
 	}
 
 	// Use this for initialization
 	void Start () 
 	{
+		_camera = GameObject.Find("Runner_Camera");
+		base.Start();
 	}
 }

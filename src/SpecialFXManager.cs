@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns one-shot effects, indexed by the SpecialFX enum.
+/// Spawns one-shot effects, indexed by the SpecialFXType enum.
 /// </summary>
 public class SpecialFXManager : MonoBehaviour
 {
 	static SpecialFXManager _instance;
 	/// <summary>
-	/// Prefab order must match the SpecialFX enum values.
+	/// Prefab order must match the SpecialFXType enum values.
 	/// </summary>
 	public Transform[] _prefabs;
 	private Transform[] _effects;
@@ -21,7 +21,7 @@ public class SpecialFXManager : MonoBehaviour
 	{
 	}
 	
-	public void SpawnSpecialFX(SpecialFX specialFX, Vector3 position)
+	public void SpawnSpecialFX(SpecialFXType specialFX, Vector3 position)
 	{
 	}
 }

@@ -1,0 +1,300 @@
+// Stand-in for the game engine (Unity): objects, components and messages, run headless.
+// Only the members the game's scripts call, kept plain; Engine.cs holds the frame loop.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public class AddComponentMenu : Attribute
+	{
+		public AddComponentMenu(string menuName) {}
+	}
+
+	public class Object
+	{
+		public string name;
+		internal bool _destroyed;
+
+		static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o._destroyed; }
+		public static implicit operator bool(Object o) { return Alive(o); }
+		public static bool operator ==(Object a, Object b)
+		{
+			if (ReferenceEquals(b, null)) return !Alive(a);
+			if (ReferenceEquals(a, null)) return !Alive(b);
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && _destroyed); }
+		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name; }
+
+		public static void Destroy(Object o)
+		{
+			if (!o) return;
+			if (o is GameObject) Engine.MarkDestroyed((GameObject)o);
+			else if (o is Component) { Component c = (Component)o; c._destroyed = true; c.gameObject._components.Remove(c); }
+		}
+
+		public static void DontDestroyOnLoad(Object o)
+		{
+			GameObject go = o is Component ? ((Component)o).gameObject : o as GameObject;
+			if (go) go.transform.root.gameObject._keepOnLoad = true;
+		}
+
+		public static Object Instantiate(Object original)
+		{
+			GameObject go = original is Component ? ((Component)original).gameObject : (GameObject)original;
+			GameObject copy = Engine.Clone(go);
+			return original is Component ? (Object)copy.GetComponent(original.GetType()) : copy;
+		}
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object copy = Instantiate(original);
+			Transform t = copy is Component ? ((Component)copy).transform : ((GameObject)copy).transform;
+			t.position = position;
+			t.rotation = rotation;
+			return copy;
+		}
+
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (Component c in Engine.LiveComponents())
+				if (type.IsInstanceOfType(c)) return c;
+			return null;
+		}
+
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (Component c in Engine.LiveComponents())
+				if (type.IsInstanceOfType(c)) found.Add(c);
+			return found.ToArray();
+		}
+	}
+
+	public class GameObject : Object
+	{
+		internal readonly List<Component> _components = new List<Component>();
+		internal bool _keepOnLoad;
+		internal bool _isAsset;
+		public bool active = true;
+		public Transform transform;
+
+		public GameObject() : this("New Game Object") {}
+
+		public GameObject(string name)
+		{
+			this.name = name;
+			_isAsset = Engine._buildingAsset;
+			transform = new Transform();
+			transform.gameObject = this;
+			transform.name = name;
+			_components.Add(transform);
+			if (!_isAsset) Engine._objects.Add(this);
+		}
+
+		internal bool ActiveInHierarchy
+		{
+			get { return active && !_destroyed && (transform.parent == null || transform.parent.gameObject.ActiveInHierarchy); }
+		}
+
+		public static GameObject Find(string name)
+		{
+			if (name.StartsWith("/")) name = name.Substring(1);
+			if (name.Contains("/"))
+			{
+				int slash = name.IndexOf('/');
+				foreach (GameObject go in Engine.LiveObjects())
+					if (go.transform.parent == null && go.name == name.Substring(0, slash))
+					{
+						Transform t = go.transform.Find(name.Substring(slash + 1));
+						if (t) return t.gameObject;
+					}
+				return null;
+			}
+			foreach (GameObject go in Engine.LiveObjects())
+				if (go.name == name) return go;
+			return null;
+		}
+
+		public Component AddComponent(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type);
+			c.gameObject = this;
+			c.name = name;
+			_components.Add(c);
+			if (!_isAsset) Engine.Awaken(c);
+			return c;
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(string type) { return AddComponent(Engine.TypeByName(type)); }
+
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in _components)
+				if (type.IsInstanceOfType(c)) return c;
+			return null;
+		}
+
+		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in _components)
+				if (c.GetType().Name == type) return c;
+			return null;
+		}
+
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			bool received = false;
+			for (Transform t = transform; t != null; t = t.parent)
+				received |= t.gameObject.Deliver(methodName, value);
+			if (!received && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		internal bool Deliver(string methodName, object value)
+		{
+			bool received = false;
+			foreach (Component c in _components.ToArray())
+			{
+				if (!(c is MonoBehaviour) || c._destroyed) continue;
+				MethodInfo m = Engine.FindMethod(c.GetType(), methodName);
+				if (m == null) continue;
+				received = true;
+				try { m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value }); }
+				catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
+			}
+			return received;
+		}
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject;
+		public bool enabled = true;
+
+		public Transform transform { get { return gameObject.transform; } }
+		public Renderer renderer { get { return gameObject.renderer; } }
+		public Collider collider { get { return gameObject.collider; } }
+		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
+		public Camera camera { get { return gameObject.camera; } }
+		public AudioSource audio { get { return gameObject.audio; } }
+		public Animation animation { get { return gameObject.animation; } }
+
+		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
+		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+
+		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
+		public void SendMessageUpwards(string methodName) { gameObject.SendMessageUpwards(methodName); }
+
+		// A clone gets its own copies of what the engine keeps per component (a material, states).
+		internal virtual void OnCloned() {}
+		internal Component Copy() { return (Component)MemberwiseClone(); }
+	}
+
+	public class Behaviour : Component {}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool _started;
+
+		public static void print(object message) { Debug.Log(message); }
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+
+		public Coroutine StartCoroutine(string methodName)
+		{
+			MethodInfo m = Engine.FindMethod(GetType(), methodName);
+			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
+		}
+
+		public void StopCoroutine(string methodName) { Engine.StopCoroutine(this, methodName); }
+	}
+
+	public class Transform : Component, IEnumerable
+	{
+		internal readonly List<Transform> _children = new List<Transform>();
+		Transform _parent;
+		public Vector3 localPosition;
+		public Vector3 localScale = Vector3.one;
+		public Quaternion rotation = Quaternion.identity;
+
+		public Transform parent
+		{
+			get { return _parent; }
+			set
+			{
+				Vector3 p = position;
+				if (_parent != null) _parent._children.Remove(this);
+				_parent = value;
+				if (value != null) value._children.Add(this);
+				position = p;
+			}
+		}
+
+		public Transform root { get { return _parent == null ? this : _parent.root; } }
+		public int childCount { get { return _children.Count; } }
+
+		public Vector3 lossyScale
+		{
+			get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); }
+		}
+
+		public Vector3 position
+		{
+			get { return _parent == null ? localPosition : _parent.position + Vector3.Scale(_parent.lossyScale, localPosition); }
+			set
+			{
+				if (_parent == null) { localPosition = value; return; }
+				Vector3 s = _parent.lossyScale, d = value - _parent.position;
+				localPosition = new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
+			}
+		}
+
+		public void Translate(Vector3 translation) { position = position + translation; }
+
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (string part in path.Split('/'))
+			{
+				Transform next = null;
+				foreach (Transform child in t._children)
+					if (child.gameObject.name == part && !child.gameObject._destroyed) { next = child; break; }
+				if (next == null) return null;
+				t = next;
+			}
+			return t;
+		}
+
+		public Transform GetChild(int index) { return _children[index]; }
+		public IEnumerator GetEnumerator() { return _children.ToArray().GetEnumerator(); }
+	}
+}

@@ -1,0 +1,114 @@
+// Stand-in for the game engine (Unity): plain box physics. Bodies move by their velocity (and
+// gravity); boxes that start to overlap send OnTriggerEnter, or OnCollisionEnter and stop the body.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct ContactPoint
+	{
+		public Vector3 point;
+		/// <summary>Points from the other collider towards this one.</summary>
+		public Vector3 normal;
+		public Collider thisCollider, otherCollider;
+	}
+
+	public class Collision
+	{
+		public Collider collider;
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.rigidbody; } }
+		public ContactPoint[] contacts;
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		static HashSet<long> _touching = new HashSet<long>();
+		const float _contactSlack = 0.01f;
+
+		internal static void Reset() { gravity = new Vector3(0, -9.81f, 0); _touching.Clear(); }
+
+		static List<Collider> Colliders()
+		{
+			List<Collider> list = new List<Collider>();
+			foreach (Component c in Engine.LiveComponents())
+				if (c is Collider && c.enabled) list.Add((Collider)c);
+			return list;
+		}
+
+		public static Collider[] OverlapSphere(Vector3 position, float radius)
+		{
+			List<Collider> found = new List<Collider>();
+			foreach (Collider c in Colliders())
+				if ((c.bounds.ClosestPoint(position) - position).magnitude <= radius) found.Add(c);
+			return found.ToArray();
+		}
+
+		internal static void Step()
+		{
+			foreach (Component c in Engine.LiveComponents())
+			{
+				Rigidbody body = c as Rigidbody;
+				if (body == null || body.isKinematic) continue;
+				if (body.useGravity) body.velocity += gravity * Time.deltaTime;
+				body.transform.position += body.velocity * Time.deltaTime;
+			}
+
+			List<Collider> colliders = Colliders();
+			HashSet<long> touching = new HashSet<long>();
+			for (int i = 0; i < colliders.Count; i++)
+				for (int j = i + 1; j < colliders.Count; j++)
+				{
+					Collider a = colliders[i], b = colliders[j];
+					if (!a || !b || !a.enabled || !b.enabled) continue;
+					Rigidbody ra = a.rigidbody, rb = b.rigidbody;
+					if ((ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
+					if (a.transform.root == b.transform.root) continue;
+					Bounds ba = a.bounds, bb = b.bounds;
+					bb.size += Vector3.one * _contactSlack;
+					if (!ba.Intersects(bb)) continue;
+					long key = ((long)a.GetHashCode() << 32) ^ (uint)b.GetHashCode();
+					touching.Add(key);
+					bool began = !_touching.Contains(key);
+					if (a.isTrigger || b.isTrigger)
+					{
+						if (!began) continue;
+						a.gameObject.Deliver("OnTriggerEnter", b);
+						b.gameObject.Deliver("OnTriggerEnter", a);
+						continue;
+					}
+					Vector3 normal = Separate(a, b, ra != null && !ra.isKinematic ? ra : rb);
+					if (!began) continue;
+					a.gameObject.Deliver("OnCollisionEnter", Hit(a, b, normal));
+					b.gameObject.Deliver("OnCollisionEnter", Hit(b, a, -normal));
+				}
+			_touching = touching;
+		}
+
+		static Collision Hit(Collider self, Collider other, Vector3 normal)
+		{
+			ContactPoint contact = new ContactPoint { point = self.bounds.ClosestPoint(other.bounds.center), normal = normal, thisCollider = self, otherCollider = other };
+			return new Collision { collider = other, contacts = new ContactPoint[] { contact } };
+		}
+
+		/// <summary>Pushes the moving body out along the axis of least overlap and stops it on that
+		/// axis; returns the normal from b towards a.</summary>
+		static Vector3 Separate(Collider a, Collider b, Rigidbody body)
+		{
+			Bounds ba = a.bounds, bb = b.bounds;
+			float dx = System.Math.Min(ba.max.x - bb.min.x, bb.max.x - ba.min.x);
+			float dy = System.Math.Min(ba.max.y - bb.min.y, bb.max.y - ba.min.y);
+			float sx = ba.center.x < bb.center.x ? -1 : 1, sy = ba.center.y < bb.center.y ? -1 : 1;
+			Vector3 normal = dy <= dx ? new Vector3(0, sy, 0) : new Vector3(sx, 0, 0);
+			float depth = System.Math.Max(0, dy <= dx ? dy : dx);
+			Vector3 push = body.gameObject == a.gameObject ? normal * depth : -normal * depth;
+			body.transform.position += push;
+			Vector3 v = body.velocity;
+			if (normal.y != 0 && v.y * push.y < 0) v.y = 0;
+			if (normal.x != 0 && v.x * push.x < 0) v.x = 0;
+			body.velocity = v;
+			return normal;
+		}
+	}
+}
