@@ -50,9 +50,8 @@ public class CrateController : PropController
     
     void Update()
     {
-        // A crate marked _explodes never reaches Explode; its renderer is turned back on each
-        // frame.
-        if (!_explosionTriggered || _explodes)
+        // Until it is set off, its renderer is turned back on each frame.
+        if (!_explosionTriggered)
         {
             if (renderer.enabled == false)
             {
@@ -83,6 +82,10 @@ public class CrateController : PropController
         
         if(_destructionFX)
             _destructionFX.Trigger();
+        
+        // an explosive crate blasts what stands around it
+        if(_explodes)
+            ExplosionController.SpawnExplosion(gameObject, transform.position, 1.5f);
         
         if(DevConfig._debugGame)
             print("KABOOM!!!!");

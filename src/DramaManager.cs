@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// Controls run speed, camera zoom and marker, combo and kill counters, and the end of the run.
@@ -19,6 +20,7 @@ public class DramaManager : MonoBehaviour
     private int _enemiesKilled = 0;
     private int _currentCombo = 0;
     private bool _statsSaved = false;
+    private float _nextBlockX = -5;
     
     
     private float _configBaseRunSpeed;
@@ -42,6 +44,22 @@ public class DramaManager : MonoBehaviour
     {
         _enemiesKilled++;
         _currentCombo++;
+        ((HUDManager)FindObjectOfType(typeof(HUDManager))).NotifyKills(_enemiesKilled, _currentCombo);
+    }
+    
+    /// <summary>
+    /// The run is over: it is saved once, and from then on a touch leaves for the tutorial.
+    /// </summary>
+    public void NotifyRunnerDead()
+    {
+        _play = false;
+        
+        if(_statsSaved)
+            return;
+        _statsSaved = true;
+        
+        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).SaveLastDistance((int)_distanceTravelled);
+        ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).SaveLastKills(_enemiesKilled);
     }
     
     /// <summary>
@@ -63,6 +81,9 @@ public class DramaManager : MonoBehaviour
         _runner = GameObject.Find("Runner");
         _runnerController = (RunnerController)_runner.GetComponent("RunnerController");
         _marker = GameObject.Find("Marker");
+        
+        // enemy ids count from 0 each run
+        ((OpenFeintManager)FindObjectOfType(typeof(OpenFeintManager))).ClearEnemyIdDeath();
     }
 
     public void Play()
@@ -70,8 +91,35 @@ public class DramaManager : MonoBehaviour
         _play = true;
     }
     
+    /// <summary>
+    /// Keeps blocks coming up to 10 units ahead of the camera: up to x = 10 they make flat ground
+    /// for the hero to land and set off on, then gaps open, tops step up or down within a jump, and
+    /// enemies and props stand on them.
+    /// </summary>
     void HandleAddBlock() 
     {
+        BlocksFactory blocksFactory = (BlocksFactory)FindObjectOfType(typeof(BlocksFactory));
+        
+        while(_nextBlockX < _camera.transform.position.x + 10)
+        {
+            bool ground = _nextBlockX < 10;
+            int block = Random.Range(0, blocksFactory._prefabs.Length);
+            float width = blocksFactory._templates[block]._width;
+            float top = ground ? 0 : Random.Range(-1, 2) * 0.25f;
+            
+            blocksFactory.Spawn(block, new Vector3(_nextBlockX + width / 2, top - blocksFactory._templates[block]._height / 2, 0));
+            
+            Vector3 left = new Vector3(_nextBlockX, top, 0);
+            Vector3 right = new Vector3(_nextBlockX + width, top, 0);
+            if(!ground)
+            {
+                if(Random.value < 0.6f)
+                    ((EnemiesManager)FindObjectOfType(typeof(EnemiesManager))).AddRandomEnemies(left + new Vector3(0, 0.25f, 0), right + new Vector3(-1, 0.25f, 0), Random.Range(1, 4));
+                ((PropsManager)FindObjectOfType(typeof(PropsManager))).AddRandomProps(left + new Vector3(0, 0.15f, 0), right + new Vector3(0, 0.15f, 0));
+            }
+            
+            _nextBlockX += width + (ground ? 0 : Random.Range(0.5f, 1.5f));
+        }
     }
     
     void HandleMarker() 
@@ -113,6 +161,18 @@ public class DramaManager : MonoBehaviour
         _distanceTravelled = _runnerController.transform.position.x;
     }
     
+    /// <summary>
+    /// The marker fades in over the first second.
+    /// </summary>
+    IEnumerator RevealMarker()
+    {
+        for(int i = 0; i <= 50; i++)
+        {
+            _marker.renderer.material.color = new Color(1, 1, 1, i / 50f);
+            yield return null;
+        }
+    }
+    
     public void ShakeCamera(float intensity)
     {
         _runnerCameraController.Shake(intensity);
@@ -135,7 +195,7 @@ public class DramaManager : MonoBehaviour
             HandleAddBlock();
         }
 
-        else if(Input.GetMouseButton(0))
+        else if(_statsSaved && Input.GetMouseButton(0))
         {
             _play = true;
             

@@ -31,7 +31,35 @@ public class HUDManager : MonoBehaviour
     
     void Awake()
     {
-
+        _instance = this;
+    }
+    
+    public void NotifyRunnerDead()
+    {
+        if(_isRunnerDead)
+            return;
+        
+        _isRunnerDead = true;
+        _timeSeenDead = Time.time;
+    }
+    
+    /// <summary>
+    /// The kills show for 2 s.
+    /// </summary>
+    public void NotifyKills(int kills, int combo)
+    {
+        _lastSeenKills = kills;
+        _lastSeenCombo = combo;
+        _timeLastSeenKills = Time.time;
+        _killsTextMesh.text = kills + " KILLS";
+    }
+    
+    /// <summary>
+    /// From 0 to 5, a sixth of the day each, the first three by day.
+    /// </summary>
+    public void NotifyTimeOfDay(int timeOfDay)
+    {
+        _lastSeenTimeOfDay = timeOfDay;
     }
     
     void Start()

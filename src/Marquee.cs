@@ -12,7 +12,8 @@ public class Marquee : MonoBehaviour
     
     void Awake()
     {
-
+        _instance = this;
+        _shadow = GameObject.Find("Marquee_Shadow");
     }
     
     void Start()
@@ -20,10 +21,6 @@ public class Marquee : MonoBehaviour
         ((LocalizedAssetsObserver)FindObjectOfType(typeof(LocalizedAssetsObserver))).AddLocalizedAsset(GetComponent<LocalizedMaterialAsset>());
 
         renderer.enabled = false;
-        _shadow = GameObject.Find("Marquee_Shadow");
-        // The static instance is only set in Start; ShowMessage called before then has no instance
-        // to use.
-        _instance = this;
         _lock = false;
         _shadow.renderer.enabled = false;
     }

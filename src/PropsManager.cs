@@ -33,6 +33,10 @@ public class PropsManager : RunnerObjectManager
 	/// </summary>
 	public void AddProp(Vector3 position, int prop)
 	{
-		((PropsFactory)GetComponent(typeof(PropsFactory))).Spawn(prop, position);
+		RunnerObjectInstance instance = ((PropsFactory)GetComponent(typeof(PropsFactory))).Spawn(prop, position);
+		
+		// rockets take off as they appear
+		if(instance != null)
+			instance._transform.SendMessage("StartLaunch", null, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -52,50 +52,102 @@ public class RunnerController : MonoBehaviour
 
 	public void PlayAnimation(RunnerAnimation anim)
 	{
+		_runnerAnimationController.PlayAnimation(anim);
 	}
 
 	public void PlayAnimation(RunnerAnimation anim, float time)
 	{
+		_runnerAnimationController.PlayAnimation(anim, time);
 	}
 
 	public void PlayFX(RunnerFX fx)
 	{
+		_runnerFXController.PlayFX(fx);
 	}
 
 	public void StopFX(RunnerFX fx)
 	{		
+		_runnerFXController.StopFX(fx);
 	}
 
 	public void PlaySFX(RunnerSFX sfx)
 	{
+		_runnerSFXController.PlaySFX(sfx);
 	}
 	
 	public void Pause()
 	{
+		_paused = true;
+		_sm.Pause();
+		_backupGravity = rigidbody.useGravity;
+		rigidbody.useGravity = false;
 	}
 	
 	public void Resume()
 	{
+		_paused = false;
+		_sm.Resume();
+		rigidbody.useGravity = _backupGravity;
+	}
+	
+	public bool IsOnGround()
+	{
+		return _isOnGround;
 	}
 	
 	void Start ()
 	{
+		_runnerAnimationController = GetComponent<RunnerAnimationController>();
+		_runnerFXController = GetComponent<RunnerFXController>();
+		_runnerSFXController = GetComponent<RunnerSFXController>();
+		_sm = GetComponent<StateMachine>();
+		
+		_runnerStateAttack = GetComponent<RunnerStateAttack>();
+		_runnerStateRebound = GetComponent<RunnerStateRebound>();
+		_runnerStateDead = GetComponent<RunnerStateDead>();
+		_runnerStateExplode = GetComponent<RunnerStateExplode>();
+		
+		_runnerCameraController = GameObject.Find("Runner_Camera").GetComponent<RunnerCameraController>();
+		_runnerCameraController.SetTarget(gameObject);
+		
+		// touches reach the states through messages to this object
+		((InputManager)FindObjectOfType(typeof(InputManager))).Subscribe(gameObject);
+		
+		_sm.ChangeState("RunnerStateStand");
 	}
 	
+	/// <summary>
+	/// Resting on the ground leaves no vertical speed; any other speed means the hero has left it.
+	/// </summary>
 	void FixedUpdate()
 	{
+		_wasOnGround = _isOnGround;
+		
+		if(Mathf.Abs(rigidbody.velocity.y) > 0.01f)
+			_isOnGround = false;
 	}
 
 	public void OnCollisionEnter(Collision collision)
 	{
+		__contact = collision.contacts[0];
+		DebugContactPoint();
+		
+		// ground below, or a wall ahead
+		if(__contact.normal.y > 0.5f)
+			_isOnGround = true;
+		else if(__contact.normal.x < -0.5f)
+			OnRunnerHit();
 	}
 	
 	void DebugContactPoint()
 	{
+		if(DevConfig._debugGame)
+			print("Contact at " + __contact.point + " normal " + __contact.normal);
 	}
 
 	public void ApplyHorizontalVelocity()
 	{
+		rigidbody.velocity = new Vector3(runSpeed, rigidbody.velocity.y, 0);
 	}
 
 	/// <summary>
@@ -103,14 +155,19 @@ public class RunnerController : MonoBehaviour
 	/// </summary>
 	public void SetVelocityForLandingAt(Vector3 position, float t)
 	{
+		// p = p0 + v t + g t^2 / 2
+		Vector3 gravity = rigidbody.useGravity ? Physics.gravity : Vector3.zero;
+		rigidbody.velocity = (position - transform.position) / t - gravity * (t / 2);
 	}
 
 	public void SetLastAttackAnimationWasSword(bool wasSword)
 	{
+		_lastAttackAnimationWasSword = wasSword;
 	}
 
 	public void OnRunnerHit()
 	{
+		_runnerStateDead.ToDead_Trans();
 	}
 	
 	/// <summary>
@@ -118,9 +175,11 @@ public class RunnerController : MonoBehaviour
 	/// </summary>
 	public void OnEnemyHit()
 	{
+		_runnerStateAttack.OnEnemyHit();
 	}
 	
 	public void OnExplosion()
 	{
+		_runnerStateExplode.OnExplosion();
 	}
 }

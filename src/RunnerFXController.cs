@@ -17,6 +17,29 @@ public class RunnerFXController : MonoBehaviour
 	
 	void Awake()
 	{
+		_runnerController = GetComponent<RunnerController>();
+		
+		_cloudFX = transform.Find("FX_Cloud").GetComponent<ParticleEmitter>();
+		_dustLandFX = transform.Find("FX_DustLand").GetComponent<ParticleEmitter>();
+		_hitEnemyFX = transform.Find("FX_HitEnemy").GetComponent<ParticleEmitter>();
+		_hitRunnerFX = transform.Find("FX_HitRunner").GetComponent<ParticleEmitter>();
+		_swordAttackFX = transform.Find("FX_SwordAttack").GetComponent<ParticleEmitter>();
+		_assOnFireFX = transform.Find("FX_AssOnFire").GetComponent<ParticleEmitter>();
+		_comebackFX = transform.Find("FX_Comeback").GetComponent<ParticleEmitter>();
+	}
+	
+	ParticleEmitter GetEmitter(RunnerFX fx)
+	{
+		switch(fx)
+		{
+		case RunnerFX.cloud: return _cloudFX;
+		case RunnerFX.dustLand: return _dustLandFX;
+		case RunnerFX.hitEnemy: return _hitEnemyFX;
+		case RunnerFX.hitRunner: return _hitRunnerFX;
+		case RunnerFX.swordAttack: return _swordAttackFX;
+		case RunnerFX.assOnFire: return _assOnFireFX;
+		default: return _comebackFX;
+		}
 	}
 	
 	/// <summary>
@@ -24,9 +47,11 @@ public class RunnerFXController : MonoBehaviour
 	/// </summary>
 	public void PlayFX(RunnerFX fx)
 	{
+		GetEmitter(fx).emit = true;
 	}
 	
 	public void StopFX(RunnerFX fx)
 	{
+		GetEmitter(fx).emit = false;
 	}
 }

@@ -36,6 +36,7 @@ public class RunnerOutro : MonoBehaviour
         // Read in Start, after the running scene has saved the run.
         _distance = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetLastDistance();
         _recordDistance = ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).GetAllTimeDistanceRecord();
+        HandleRecordStuff();
     }
     
     void Update()

@@ -7,13 +7,33 @@ public class RunnerStateDead : RunnerState
 	
 	public override void OnEnter()
 	{
+		rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, 0);
+		
+		_runner.PlayAnimation(RunnerAnimation.hurt);
+		_runner.PlayFX(RunnerFX.hitRunner);
+		_runner.PlaySFX(RunnerSFX.hurt);
+		
+		OnDie();
 	}
 	
+	/// <summary>
+	/// The hero dies once.
+	/// </summary>
 	public void ToDead_Trans()
 	{
+		if(_mustDie)
+			return;
+		
+		_mustDie = true;
+		_stateMachine.ChangeState("RunnerStateDead");
 	}
 		
+	/// <summary>
+	/// Ends the run: the drama saves it and the HUD fades out to the end screen.
+	/// </summary>
 	public void OnDie()
 	{
+		((DramaManager)FindObjectOfType(typeof(DramaManager))).NotifyRunnerDead();
+		((HUDManager)FindObjectOfType(typeof(HUDManager))).NotifyRunnerDead();
 	}
 }

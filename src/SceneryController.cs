@@ -17,12 +17,36 @@ public class SceneryController : RunnerObjectController
 	{
 	}
 
+	/// <summary>
+	/// Far things scroll slowly, near things fast; the stars are clear until the sky darkens.
+	/// </summary>
 	void Start()
 	{
+		_orthographicSize = GameObject.Find("GameConfig").GetComponent<GameConfigController>().GetConfigOrthographicSize();
+		_starFadedOut = new Color(1, 1, 1, 0);
+		_starFadedIn = new Color(1, 1, 1, 1);
+		
+		switch(_sceneryElement)
+		{
+		case SceneryElement.cloud:
+			_horizontalVelocity = 0.05f;
+			break;
+		case SceneryElement.starrySky:
+			_horizontalVelocity = 0.01f;
+			break;
+		case SceneryElement.sun:
+		case SceneryElement.moon:
+			_horizontalVelocity = 0;
+			break;
+		default:
+			_horizontalVelocity = 0.5f;
+			break;
+		}
 	}
 
 	void SetStarColor(Color starColor)
 	{
+		renderer.material.color = starColor;
 	}
 
 	/// <summary>
@@ -30,10 +54,25 @@ public class SceneryController : RunnerObjectController
 	/// </summary>
 	void SetMaterialOffset(float offset)
 	{
+		renderer.material.mainTextureOffset = new Vector2(offset, 0);
 	}
 
 	// Update is called once per frame
 	void Update ()
 	{
+		SetMaterialOffset(Time.time * _horizontalVelocity);
+		
+		if(_sceneryElement == SceneryElement.sun || _sceneryElement == SceneryElement.moon || _sceneryElement == SceneryElement.starrySky)
+		{
+			// the sky and what is in it stay in view
+			Transform camera = GameObject.Find("Runner_Camera").transform;
+			transform.position = new Vector3(camera.position.x + (_sceneryElement == SceneryElement.moon ? -_orthographicSize : 0), camera.position.y + (_sceneryElement == SceneryElement.starrySky ? 0 : _orthographicSize * 0.5f), transform.position.z);
+		}
+		
+		if(_sceneryElement == SceneryElement.starrySky)
+		{
+			Color sky = GameObject.Find("Runner_Camera").camera.backgroundColor;
+			SetStarColor(Color.Lerp(_starFadedIn, _starFadedOut, (sky.r + sky.g + sky.b) / 3 * 2));
+		}
 	}
 }

@@ -13,5 +13,7 @@ public class SkyFilter : MonoBehaviour
 
 	void Start ()
 	{
+		_texture = Resources.Load("Textures/sky_filter") as Texture2D;
+		renderer.material.mainTexture = _texture;
 	}
 }

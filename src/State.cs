@@ -3,7 +3,12 @@ using UnityEngine;
 [AddComponentMenu("Scripts/StateMachine/State")]
 public class State : MonoBehaviour 
 {
-	StateMachine _stateMachine;
+	protected StateMachine _stateMachine;
+	
+	protected virtual void Awake()
+	{
+		_stateMachine = GetComponent<StateMachine>();
+	}
 	
 	public virtual void OnEnter()
 	{

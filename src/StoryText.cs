@@ -9,10 +9,12 @@ public class StoryText : MonoBehaviour {
 
 	void Awake()
 	{
+		_textMesh = GetComponent<TextMesh>();
 	}
 
 	void SetText(string text)
 	{
+		_textMesh.text = text;
 	}
 
 }

@@ -207,6 +207,7 @@ namespace UnityEngine
 			try
 			{
 				copy = CloneTree(original, null, map, copies);
+				copy.name = original.name + "(Clone)";
 				foreach (Component c in copies) Remap(c, map);
 			}
 			finally { _deferAwake--; }

@@ -17,7 +17,8 @@ namespace UnityEngine
 
 	public class Object
 	{
-		public string name;
+		string _name;
+		public virtual string name { get { return _name; } set { _name = value; } }
 		internal bool _destroyed;
 
 		static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o._destroyed; }
@@ -94,7 +95,6 @@ namespace UnityEngine
 			_isAsset = Engine._buildingAsset;
 			transform = new Transform();
 			transform.gameObject = this;
-			transform.name = name;
 			_components.Add(transform);
 			if (!_isAsset) Engine._objects.Add(this);
 		}
@@ -127,7 +127,6 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
-			c.name = name;
 			_components.Add(c);
 			if (!_isAsset) Engine.Awaken(c);
 			return c;
@@ -196,6 +195,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public bool enabled = true;
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
@@ -232,6 +232,11 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName)
 		{
 			MethodInfo m = Engine.FindMethod(GetType(), methodName);
+			if (m == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
 			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
 		}
 

@@ -25,6 +25,7 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<long> _touching = new HashSet<long>();
+		static readonly Dictionary<Rigidbody, Vector3> _moved = new Dictionary<Rigidbody, Vector3>();
 		const float _contactSlack = 0.01f;
 
 		internal static void Reset() { gravity = new Vector3(0, -9.81f, 0); _touching.Clear(); }
@@ -47,12 +48,14 @@ namespace UnityEngine
 
 		internal static void Step()
 		{
+			_moved.Clear();
 			foreach (Component c in Engine.LiveComponents())
 			{
 				Rigidbody body = c as Rigidbody;
 				if (body == null || body.isKinematic) continue;
 				if (body.useGravity) body.velocity += gravity * Time.deltaTime;
-				body.transform.position += body.velocity * Time.deltaTime;
+				_moved[body] = body.velocity * Time.deltaTime;
+				body.transform.position += _moved[body];
 			}
 
 			List<Collider> colliders = Colliders();
@@ -65,12 +68,14 @@ namespace UnityEngine
 					Rigidbody ra = a.rigidbody, rb = b.rigidbody;
 					if ((ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
 					if (a.transform.root == b.transform.root) continue;
-					Bounds ba = a.bounds, bb = b.bounds;
-					bb.size += Vector3.one * _contactSlack;
-					if (!ba.Intersects(bb)) continue;
+					Bounds ba = a.bounds, near = b.bounds;
+					near.size += Vector3.one * _contactSlack;
 					long key = ((long)a.GetHashCode() << 32) ^ (uint)b.GetHashCode();
-					touching.Add(key);
-					bool began = !_touching.Contains(key);
+					bool overlap = ba.Intersects(b.bounds), wasTouching = _touching.Contains(key);
+					// a pair stays in touch while it is within the slack, so resting makes no new contact
+					if (overlap || (wasTouching && ba.Intersects(near))) touching.Add(key);
+					if (!overlap) continue;
+					bool began = !wasTouching;
 					if (a.isTrigger || b.isTrigger)
 					{
 						if (!began) continue;
@@ -92,16 +97,24 @@ namespace UnityEngine
 			return new Collision { collider = other, contacts = new ContactPoint[] { contact } };
 		}
 
-		/// <summary>Pushes the moving body out along the axis of least overlap and stops it on that
-		/// axis; returns the normal from b towards a.</summary>
+		/// <summary>Pushes the moving body out along the axis it came in by (else the axis of least
+		/// overlap) and stops it on that axis; returns the normal from b towards a.</summary>
 		static Vector3 Separate(Collider a, Collider b, Rigidbody body)
 		{
 			Bounds ba = a.bounds, bb = b.bounds;
 			float dx = System.Math.Min(ba.max.x - bb.min.x, bb.max.x - ba.min.x);
 			float dy = System.Math.Min(ba.max.y - bb.min.y, bb.max.y - ba.min.y);
 			float sx = ba.center.x < bb.center.x ? -1 : 1, sy = ba.center.y < bb.center.y ? -1 : 1;
-			Vector3 normal = dy <= dx ? new Vector3(0, sy, 0) : new Vector3(sx, 0, 0);
-			float depth = System.Math.Max(0, dy <= dx ? dy : dx);
+			Vector3 moved;
+			_moved.TryGetValue(body, out moved);
+			if (body.gameObject == b.gameObject) moved = -moved;
+			// where a stood before this step, against where b stands now: apart across the top or
+			// bottom (or a corner) comes in vertically, apart only across a side horizontally
+			const float slack = 0.001f;
+			bool apartX = dx - System.Math.Abs(moved.x) <= slack, apartY = dy - System.Math.Abs(moved.y) <= slack;
+			bool vertical = apartY || (!apartX && dy <= dx);
+			Vector3 normal = vertical ? new Vector3(0, sy, 0) : new Vector3(sx, 0, 0);
+			float depth = System.Math.Max(0, vertical ? dy : dx);
 			Vector3 push = body.gameObject == a.gameObject ? normal * depth : -normal * depth;
 			body.transform.position += push;
 			Vector3 v = body.velocity;
