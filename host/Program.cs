@@ -51,14 +51,16 @@ public static class Program
 		return 0;
 	}
 
-	/// <summary>Plays frame by frame with the touches; prints what a player would watch for.</summary>
+	/// <summary>Plays frame by frame with the touches, timed from now; prints what a player would
+	/// watch for.</summary>
 	public static void Play(float seconds, List<Touching> touches, bool report)
 	{
 		string page = null;
+		float start = Time.time;
 		int frames = (int)Math.Round(seconds / Engine.FixedStep);
 		for (int frame = 0; frame < frames; frame++)
 		{
-			Touching down = touches.Find(t => t.IsDown(Time.time));
+			Touching down = touches.Find(t => t.IsDown(Time.time - start));
 			Input.SetTouch(down != null, down != null ? down.position : new Vector2(0, 0));
 			Engine.Step();
 			if (!report) continue;

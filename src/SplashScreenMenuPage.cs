@@ -15,7 +15,9 @@ public class SplashScreenMenuPage : MenuPage {
             switch(touch.phase) {
             case TouchPhase.Began:
                 Menu menu = GameObject.Find("Menu").transform.GetComponent<Menu>();
+                menu.Show(menu._backgroundMain);
                 menu.PushMenuPage(new MainMenuPage(menu));
+                menu.PlayMusic();
                 break;
             }
         }

@@ -48,11 +48,13 @@ namespace UnityEngine
 		/// <summary>While true, new GameObjects are assets (prefabs): outside the scene, never awake.</summary>
 		public static bool BuildingAssets { get { return _buildingAsset; } set { _buildingAsset = value; } }
 
+		/// <summary>Ends everything, as quitting the game would; PlayerPrefs stay, and time goes on.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in _objects.ToArray())
+				if (go.transform.parent == null) DestroyNow(go);
 			_objects.Clear(); _coroutines.Clear(); _toDestroy.Clear(); _pendingAwake.Clear();
 			_deferAwake = 0; _pendingLevel = null; _buildingAsset = false; Errors.Clear();
-			Time.time = 0; Time.frameCount = 0;
 			Input.Reset(); GUI.Reset(); Application.Reset(); Resources.Reset(); Physics.Reset();
 		}
 
