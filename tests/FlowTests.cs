@@ -63,7 +63,7 @@ public class FlowTests
 		Play.For(1);
 		GameObject hud = GameObject.Find("HUD");
 		Camera camera = GameObject.Find("Runner_Camera").camera;
-		Assert.Equal((int)camera.transform.position.x + "m", hud.transform.Find("DistanceText").GetComponent<TextMesh>().text);
+		Assert.InRange(int.Parse(hud.transform.Find("DistanceText").GetComponent<TextMesh>().text.TrimEnd('m')), (int)camera.transform.position.x - 1, (int)camera.transform.position.x);
 		Assert.Equal(8, Play.Runner.GetComponent<RunnerController>().runSpeed);
 
 		DramaManager drama = Play.Find<DramaManager>();

@@ -53,7 +53,7 @@ public class MenuTests
 		Assert.Equal("MainMenuPage", Page());
 		Play.For(2, "0.5@480,220", "1.5@480,150");
 		Assert.Equal(1, NativeNotifications.dashboardLaunches);
-		Assert.Equal(1, Application.openedURLs.Count);
+		Assert.Single(Application.openedURLs);
 		Play.For(2, "0.5@480,360");
 		Assert.Equal("RunnerIntro", Application.loadedLevelName);
 	}
