@@ -137,7 +137,7 @@ public class HeroTests
 		Assert.Equal(new Vector2(0.25f, 0.75f), material.mainTextureOffset);
 
 		sprite.PlayAnimation(0.4f, new int[] { 9, 10 }, AnimatedSpriteMode.loop);
-		Play.For(0.42f);
+		Play.For(0.5f);
 		Assert.Equal(new Vector2(0.125f, 0.75f), material.mainTextureOffset);
 		sprite.SetFlipX(true);
 		Assert.Equal(new Vector2(0.25f, 0.75f), material.mainTextureOffset);
