@@ -12,23 +12,23 @@ public class LocalizationManager : MonoBehaviour
 	
 	private Language _currentLanguage;
 	
-    void Awake()
-    {
-        // ensure application won't be destroyed while loading new levels
-        DontDestroyOnLoad(gameObject);
+	void Awake()
+	{
+		// ensure application won't be destroyed while loading new levels
+		DontDestroyOnLoad(gameObject);
 
-        // if there's already one registered, destroy ourselves
-        if (_instance != null && _instance != this)
-        {
-            Destroy(gameObject);
-            return;
-        }
+		// if there's already one registered, destroy ourselves
+		if (_instance != null && _instance != this)
+		{
+			Destroy(gameObject);
+			return;
+		}
 
-        // otherwise, register ourselves and continue executing
-        _instance = this;
-        
-        LoadLanguagePref();
-    }
+		// otherwise, register ourselves and continue executing
+		_instance = this;
+		
+		LoadLanguagePref();
+	}
 	
 	/// <summary>
 	/// The suffix of the current language's assets.

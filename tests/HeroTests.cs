@@ -21,6 +21,8 @@ public class HeroTests
 		Play.For(1);
 		Assert.Equal("RunnerStateRun", Play.State());
 		Assert.Equal(0.2f, Play.Runner.transform.position.y, 2);
+		Assert.True(Play.Runner.transform.Find("FX_DustLand").GetComponent<ParticleEmitter>().emit);
+		Assert.Contains(Object.FindObjectsOfType(typeof(AudioSource)), a => ((AudioSource)a).gameObject == Play.Runner && ((AudioSource)a).clip != null && ((AudioSource)a).clip.name == "Footstep2");
 		float x = Play.Runner.transform.position.x;
 		Play.For(0.5f);
 		Assert.Equal(4, Play.Runner.transform.position.x - x, 1);
