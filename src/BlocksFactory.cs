@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Factory for blocks; Awake is empty.
+/// Factory for blocks; Awake registers the instance.
 /// </summary>
 public class BlocksFactory : RunnerObjectFactory
 {

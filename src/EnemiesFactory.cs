@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Factory for enemies; Awake is empty.
+/// Factory for enemies; Awake registers the instance.
 /// </summary>
 public class EnemiesFactory : RunnerObjectFactory
 {
