@@ -253,11 +253,7 @@ public static class Scenes
 	static Transform[] _blocks, _enemies, _props, _scenery;
 	static Transform _barrelExplosion, _crateExplosion, _fireworkExplosion;
 
-	static GameObject Prefab(string name, Vector3 size)
-	{
-		GameObject go = Quad(name, null, Vector3.zero, size);
-		return go;
-	}
+	static GameObject Prefab(string name, Vector3 size) { return Quad(name, null, Vector3.zero, size); }
 
 	/// <summary>The assets that the scripts instantiate or load by path.</summary>
 	static void RegisterPrefabs()

@@ -61,17 +61,17 @@ public class SceneryController : RunnerObjectController
 	void Update ()
 	{
 		SetMaterialOffset(Time.time * _horizontalVelocity);
+		GameObject camera = GameObject.Find("Runner_Camera");
 		
 		if(_sceneryElement == SceneryElement.sun || _sceneryElement == SceneryElement.moon || _sceneryElement == SceneryElement.starrySky)
 		{
 			// the sky and what is in it stay in view
-			Transform camera = GameObject.Find("Runner_Camera").transform;
-			transform.position = new Vector3(camera.position.x + (_sceneryElement == SceneryElement.moon ? -_orthographicSize : 0), camera.position.y + (_sceneryElement == SceneryElement.starrySky ? 0 : _orthographicSize * 0.5f), transform.position.z);
+			transform.position = new Vector3(camera.transform.position.x + (_sceneryElement == SceneryElement.moon ? -_orthographicSize : 0), camera.transform.position.y + (_sceneryElement == SceneryElement.starrySky ? 0 : _orthographicSize * 0.5f), transform.position.z);
 		}
 		
 		if(_sceneryElement == SceneryElement.starrySky)
 		{
-			Color sky = GameObject.Find("Runner_Camera").camera.backgroundColor;
+			Color sky = camera.camera.backgroundColor;
 			SetStarColor(Color.Lerp(_starFadedIn, _starFadedOut, (sky.r + sky.g + sky.b) / 3 * 2));
 		}
 	}

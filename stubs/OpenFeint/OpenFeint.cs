@@ -42,6 +42,7 @@ namespace OpenFeint
 			settings = null;
 			NativeAchievement.unlocked.Clear();
 			NativeScore.boards.Clear();
+			NativeScore._lastRank.Clear();
 			NativeNotifications.dashboardLaunches = 0;
 		}
 	}
@@ -97,7 +98,7 @@ namespace UnityEngine.Native
 	{
 		/// <summary>Each board's scores, in the order they came.</summary>
 		public static readonly Dictionary<string, List<long>> boards = new Dictionary<string, List<long>>();
-		static readonly Dictionary<string, int> _lastRank = new Dictionary<string, int>();
+		internal static readonly Dictionary<string, int> _lastRank = new Dictionary<string, int>();
 		readonly long _score;
 		readonly string _displayText, _leaderboardId;
 		public Action<int> OnSuccess;
