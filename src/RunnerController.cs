@@ -121,8 +121,6 @@ public class RunnerController : MonoBehaviour
 	/// </summary>
 	void FixedUpdate()
 	{
-		_wasOnGround = _isOnGround;
-		
 		if(Mathf.Abs(rigidbody.velocity.y) > 0.01f)
 			_isOnGround = false;
 	}
