@@ -92,6 +92,8 @@ public static class Scenes
 		GameObject menuObject = Obj("Menu", scene);
 		menuObject.AddComponent<Camera>();
 		Quad("Background_Main", menuObject, new Vector3(0, 0, 10), new Vector3(16, 10, 1));
+		// its loads come first: the menu then shows the page's background over them
+		menuObject.AddComponent<LocalizedMenu>();
 		Menu menu = menuObject.AddComponent<Menu>();
 		menu._backgroundSplashScreen = Tex("Menu/Background_Splash");
 		menu._backgroundMain = Tex("Menu/Background_Main");
@@ -107,7 +109,6 @@ public static class Scenes
 		menu._buttonCredits = Tex("Menu/Button_Credits");
 		menu._buttonBack = Tex("Menu/Button_Back");
 		menu._soundOnButtonPressed = Clip("ButtonPressed");
-		menuObject.AddComponent<LocalizedMenu>();
 
 		Button("ButtonPlay", scene, new Rect(380, 250, 200, 60), menu._buttonPlay);
 		Button("ButtonOptions", scene, new Rect(380, 320, 200, 60), menu._buttonOptions);
@@ -146,12 +147,13 @@ public static class Scenes
 		marquee.AddComponent<Marquee>();
 		Quad("Marquee_Shadow", null, new Vector3(6, 2.45f, 0.1f), new Vector3(4, 0.5f, 1));
 
-		GameObject hud = Obj("HUD", null);
+		GameObject hud = Obj("HUD", camera);
+		hud.transform.localPosition = new Vector3(0, 0, 1);
 		foreach (string text in new string[] { "DistanceText", "KillText", "ComboText", "TimeText" })
 			Obj(text, hud).AddComponent<TextMesh>();
 		hud.AddComponent<FadeToBlack>();
 		hud.AddComponent<HUDManager>();
-		Quad("Quad_Game_Over", null, new Vector3(0, 0, -1), new Vector3(4, 1, 1)).AddComponent<LocalizedGameOver>()._assetExtension = "";
+		Quad("Quad_Game_Over", camera, new Vector3(0, 0, 1), new Vector3(4, 1, 1)).AddComponent<LocalizedGameOver>()._assetExtension = "";
 
 		BuildRunner();
 		BuildStory();

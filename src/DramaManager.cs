@@ -35,9 +35,11 @@ public class DramaManager : MonoBehaviour
     
     public void BreakCombo()
     {
-        // Stops the combo text fade, if it is running, before the count is cleared.
+        // Stops the combo text fade, if it is running, before the count is cleared; the fade
+        // starts again for the combo that is now over.
         StopCoroutine("FadeOutCurrentComboText");
         _currentCombo = 0;
+        StartCoroutine("FadeOutCurrentComboText");
     }
     
     public void RegisterEnemyKill()
@@ -173,6 +175,16 @@ public class DramaManager : MonoBehaviour
         }
     }
     
+    /// <summary>
+    /// A combo that is over leaves its text up for a second; a new combo's text stays.
+    /// </summary>
+    IEnumerator FadeOutCurrentComboText()
+    {
+        yield return new WaitForSeconds(1);
+        if(_currentCombo < 2)
+            ((HUDManager)FindObjectOfType(typeof(HUDManager))).NotifyComboFinished();
+    }
+    
     public void ShakeCamera(float intensity)
     {
         _runnerCameraController.Shake(intensity);
@@ -201,6 +213,8 @@ public class DramaManager : MonoBehaviour
             
             ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).SaveLastDistance((int)_distanceTravelled);
             ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).SaveLastKills(_enemiesKilled);
+            // the end screen, which saves a run into the records, is skipped
+            ((PersistenceManager)FindObjectOfType(typeof(PersistenceManager))).SaveRecord((int)_distanceTravelled, _enemiesKilled);
             ((FlowManager)FindObjectOfType(typeof(FlowManager))).GoToIntro();
         }
     }

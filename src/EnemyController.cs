@@ -37,6 +37,8 @@ public class EnemyController : RunnerObjectController
         _isDead = false;
         _hasAttacked = false;
         _hasHit = false;
+        // alive again, so it can be attacked
+        GetComponent<LetterController>().enabled = true;
     }
     
     void FixedUpdate()

@@ -41,6 +41,7 @@ public class HUDManager : MonoBehaviour
         
         _isRunnerDead = true;
         _timeSeenDead = Time.time;
+        _gameOver.renderer.enabled = true;
     }
     
     /// <summary>
@@ -52,6 +53,15 @@ public class HUDManager : MonoBehaviour
         _lastSeenCombo = combo;
         _timeLastSeenKills = Time.time;
         _killsTextMesh.text = kills + " KILLS";
+    }
+    
+    /// <summary>
+    /// The combo is over: its text goes.
+    /// </summary>
+    public void NotifyComboFinished()
+    {
+        _lastSeenCombo = -1;
+        _comboTextMesh.text = "";
     }
     
     /// <summary>
@@ -71,6 +81,8 @@ public class HUDManager : MonoBehaviour
         _timeOfDayTextMesh = transform.Find("TimeText").GetComponent<TextMesh>();
         
         _gameOver = GameObject.Find("Quad_Game_Over");
+        // shown once the hero is dead
+        _gameOver.renderer.enabled = false;
     }
 
     void FixedUpdate()

@@ -27,7 +27,6 @@ public class Menu : MonoBehaviour
     public Texture _buttonBack;
     public AudioClip _soundOnButtonPressed;
     
-    private Texture _background;
     private int fadeDurationInFrames = 15;
     private bool _fading = false;
     
@@ -108,6 +107,11 @@ public class Menu : MonoBehaviour
         ((MenuPage)_menuPageStack.Peek()).OnFocus();
     }
     
+    public MenuPage GetMenuPage()
+    {
+        return (MenuPage)_menuPageStack.Peek();
+    }
+    
     public void ReplaceMenuPage(MenuPage menuPage)
     {
         // Replaces the top page; the stack must not be empty.
@@ -117,18 +121,15 @@ public class Menu : MonoBehaviour
     }
     
     /// <summary>
-    /// The background of the page, drawn at the fade's colour.
+    /// The page's background goes on the scene's background quad.
     /// </summary>
     public void Show(Texture background)
     {
-        _background = background;
+        transform.Find("Background_Main").renderer.material.mainTexture = background;
     }
     
     void OnGUI()
     {
-        GUI.color = _guiColor;
-        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), _background, ScaleMode.StretchToFill, true, 0);
-        
         ((MenuPage)_menuPageStack.Peek()).OnGUI ();
     }
     

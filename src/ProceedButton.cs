@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A touch button of the menu and the summary. Once ShowButton is called it is drawn with _texture,
 /// and a touch that begins inside _rect does the action its object's name stands for. The invisible
-/// button is live only in the GUI frames when its page pokes it; the buttons of that page
+/// button is live only in the GUI frames when its page pokes it; on the options page its buttons
 /// (_pageButtons) are drawn over it, and while it is live the shown buttons under the page are not.
 /// </summary>
 public class ProceedButton : MonoBehaviour
@@ -37,12 +37,14 @@ public class ProceedButton : MonoBehaviour
         // The pokes of this frame or the last one count, whichever OnGUI runs first.
         if(Time.frameCount - _frameLastPoked <= 1)
         {
-            foreach(ProceedButton button in _pageButtons)
-            {
-                GUI.DrawTexture(button._rect, button._texture);
-                if(IsTouched(button._rect))
-                    button.Press();
-            }
+            // the page buttons are the options page's; on the credits page a touch anywhere goes back
+            if(((Menu)FindObjectOfType(typeof(Menu))).GetMenuPage() is OptionsMenuPage)
+                foreach(ProceedButton button in _pageButtons)
+                {
+                    GUI.DrawTexture(button._rect, button._texture);
+                    if(IsTouched(button._rect))
+                        button.Press();
+                }
             if(IsTouched(_rect))
                 Press();
         }

@@ -10,6 +10,7 @@ public class RunnerCameraController : MonoBehaviour
     private GameObject _target = null;
     private float _shake = 0;
     private float _timeStartShake = 0;
+    private Vector3 _shakeOffset = Vector3.zero;
     
     public void SetTarget(GameObject target)
     {
@@ -25,6 +26,10 @@ public class RunnerCameraController : MonoBehaviour
     {
         if (_target)
         {
+            // the last frame's shake is taken off, so shakes leave the camera where it was
+            transform.position -= _shakeOffset;
+            _shakeOffset = Vector3.zero;
+            
             // get position offset
             Vector3 offset = transform.position - _target.transform.position;
             // The dead zone is one fifth of the configured orthographic size; a size of 5 gives 1
@@ -33,29 +38,30 @@ public class RunnerCameraController : MonoBehaviour
             
             // move as needed to keep AIM in sight 
             if(offset.x > distanceToAIM)
-                transform.position += new Vector3(offset.x - distanceToAIM, 0, 0);
+                transform.position -= new Vector3(offset.x - distanceToAIM, 0, 0);
             
             // Offsets beyond the zone are cut back to its edge, so the camera trails the target by
             // at most distanceToAIM.
             if(offset.x < -distanceToAIM)
-                transform.position += new Vector3(offset.x + distanceToAIM, 0, 0);
+                transform.position -= new Vector3(offset.x + distanceToAIM, 0, 0);
             
             if(offset.z > distanceToAIM)
-                transform.position += new Vector3(0, 0, offset.z - distanceToAIM);
+                transform.position -= new Vector3(0, 0, offset.z - distanceToAIM);
             
             if(offset.z < -distanceToAIM)
-                transform.position += new Vector3(0, 0, offset.z + distanceToAIM);
+                transform.position -= new Vector3(0, 0, offset.z + distanceToAIM);
             
             // handle camera shake
             if (Time.time < _timeStartShake + 0.3f)
             {
                 // The shake lasts 0.3 s after Shake is called; the three different sine
                 // frequencies keep the axes out of phase.
-                transform.position = new Vector3( 
-                    transform.position.x + (Mathf.Sin(Time.time * 50f) * _shake), 
-                    transform.position.y + (Mathf.Sin(Time.time * 40f) * _shake), 
-                    transform.position.z + (Mathf.Sin(Time.time * 60f) * _shake)
+                _shakeOffset = new Vector3( 
+                    Mathf.Sin(Time.time * 50f) * _shake, 
+                    Mathf.Sin(Time.time * 40f) * _shake, 
+                    Mathf.Sin(Time.time * 60f) * _shake
                 );
+                transform.position += _shakeOffset;
             }
         }
     }

@@ -44,10 +44,15 @@ public class RunnerFXController : MonoBehaviour
 	
 	/// <summary>
 	/// Each RunnerFX value needs a matching emitter field, or the request has nothing to drive.
+	/// The blast's fire, and the story's cloud before the run, stream until StopFX; nothing stops
+	/// the others, so they play once, as a burst.
 	/// </summary>
 	public void PlayFX(RunnerFX fx)
 	{
-		GetEmitter(fx).emit = true;
+		if(fx == RunnerFX.assOnFire || _runnerController.runSpeed == 0)
+			GetEmitter(fx).emit = true;
+		else
+			GetEmitter(fx).Emit();
 	}
 	
 	public void StopFX(RunnerFX fx)

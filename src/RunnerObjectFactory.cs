@@ -29,14 +29,21 @@ public class RunnerObjectFactory : MonoBehaviour
 		
 		for(int i = 0; i < _prefabs.Length; i++)
 		{
-			Bounds bounds = _prefabs[i].renderer ? _prefabs[i].renderer.bounds : _prefabs[i].collider.bounds;
-			_templates[i] = new RunnerObjectTemplate(_prefabs[i], bounds.size.x, bounds.size.y);
+			_templates[i] = new RunnerObjectTemplate(_prefabs[i], 0, 0);
 			_pools[i] = new CircularBuffer(_poolSize);
 			
 			for(int j = 0; j < _poolSize; j++)
 			{
 				RunnerObjectInstance instance = new RunnerObjectInstance(_templates[i]);
 				instance._transform.parent = transform;
+				if(j == 0)
+				{
+					// a prefab is no object in the world and has no bounds: its first copy,
+					// still active, is measured
+					Bounds bounds = instance._transform.renderer ? instance._transform.renderer.bounds : instance._transform.collider.bounds;
+					_templates[i]._width = bounds.size.x;
+					_templates[i]._height = bounds.size.y;
+				}
 				instance.SetController(instance._transform.GetComponent<RunnerObjectController>());
 				instance._runnerObjectController.SetInstance(instance);
 				instance.Freeze();

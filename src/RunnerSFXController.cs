@@ -55,11 +55,11 @@ public class RunnerSFXController : MonoBehaviour
 	}	
 
 	/// <summary>
-	/// Footsteps while on the ground, the first one a step after touching it.
+	/// Footsteps while running on the ground, the first one a step after setting off.
 	/// </summary>
 	void FixedUpdate()
 	{	
-		bool isOnGround = _runnerController.IsOnGround();
+		bool isOnGround = _runnerController.IsOnGround() && _sm.GetCurrentState() is RunnerStateRun;
 		
 		if(isOnGround && !_wasOnGround)
 			_timeHitGround = Time.time;

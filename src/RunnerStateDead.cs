@@ -7,6 +7,7 @@ public class RunnerStateDead : RunnerState
 	
 	public override void OnEnter()
 	{
+		_mustDie = true;
 		rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, 0);
 		
 		_runner.PlayAnimation(RunnerAnimation.hurt);
@@ -17,14 +18,14 @@ public class RunnerStateDead : RunnerState
 	}
 	
 	/// <summary>
-	/// The hero dies once.
+	/// The hero dies once. A request that another transition of the same step won is asked
+	/// again, so death is marked only once it has come.
 	/// </summary>
 	public void ToDead_Trans()
 	{
 		if(_mustDie)
 			return;
 		
-		_mustDie = true;
 		_stateMachine.ChangeState("RunnerStateDead");
 	}
 		

@@ -22,7 +22,6 @@ public class SceneryController : RunnerObjectController
 	/// </summary>
 	void Start()
 	{
-		_orthographicSize = GameObject.Find("GameConfig").GetComponent<GameConfigController>().GetConfigOrthographicSize();
 		_starFadedOut = new Color(1, 1, 1, 0);
 		_starFadedIn = new Color(1, 1, 1, 1);
 		
@@ -62,6 +61,8 @@ public class SceneryController : RunnerObjectController
 	{
 		SetMaterialOffset(Time.time * _horizontalVelocity);
 		GameObject camera = GameObject.Find("Runner_Camera");
+		// the drama zooms the camera: the size it has now is the one seen
+		_orthographicSize = camera.camera.orthographicSize;
 		
 		if(_sceneryElement == SceneryElement.sun || _sceneryElement == SceneryElement.moon || _sceneryElement == SceneryElement.starrySky)
 		{

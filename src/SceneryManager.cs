@@ -53,7 +53,7 @@ class SceneryManager : RunnerObjectManager
 		_foregroundCooldown -= Time.deltaTime;
 		if(_foregroundCooldown <= 0)
 		{
-			sceneryFactory.Spawn((int)SceneryElement.foregroundTrees, new Vector3(ahead, -0.5f, -1));
+			sceneryFactory.Spawn((int)SceneryElement.foregroundTrees, new Vector3(ahead, -0.5f, -0.5f));
 			_foregroundCooldown = Random.Range(1f, 3f);
 		}
 		

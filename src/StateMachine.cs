@@ -20,6 +20,11 @@ public class StateMachine : MonoBehaviour
 		_paused = false;
 	}
 	
+	public State GetCurrentState()
+	{
+		return _currentState;
+	}
+	
 	/// <summary>
 	/// States are looked up by type name, so renaming a state class breaks calls that use the old
 	/// name.

@@ -56,6 +56,14 @@ public class FlowTests
 		Assert.DoesNotContain(GUI.drawn, d => d.texture == Play.Find<IntroScript>()._touchToStart);
 	}
 
+	/// <summary>Whether the object's place is within what the camera shows.</summary>
+	static bool Seen(Camera camera, string name)
+	{
+		Vector3 p = GameObject.Find(name).transform.position, c = camera.transform.position;
+		float size = camera.orthographicSize;
+		return p.z > c.z && System.Math.Abs(p.x - c.x) < size * 1.5f && System.Math.Abs(p.y - c.y) < size;
+	}
+
 	[Fact]
 	public void DramaRampsSpeedZoomsWithTheComboTheHudCountsAndDeathFadesToTheOutro()
 	{
@@ -63,6 +71,7 @@ public class FlowTests
 		Play.For(1);
 		GameObject hud = GameObject.Find("HUD");
 		Camera camera = GameObject.Find("Runner_Camera").camera;
+		Assert.False(GameObject.Find("Quad_Game_Over").renderer.enabled);
 		Assert.InRange(int.Parse(hud.transform.Find("DistanceText").GetComponent<TextMesh>().text.TrimEnd('m')), (int)camera.transform.position.x - 1, (int)camera.transform.position.x);
 		Assert.Equal(8, Play.Runner.GetComponent<RunnerController>().runSpeed);
 
@@ -72,16 +81,25 @@ public class FlowTests
 		Play.Runner.GetComponent<RunnerController>().Pause();
 		Play.Runner.transform.position = new Vector3(1505, 1, 0);
 		Play.Runner.rigidbody.velocity = Vector3.zero;
+		drama.ShakeCamera(0.3f);
 		Play.For(1);
 		Assert.Equal("2 KILLS", hud.transform.Find("KillText").GetComponent<TextMesh>().text);
 		Assert.Equal("DOUBLE KILL", hud.transform.Find("ComboText").GetComponent<TextMesh>().text);
 		Assert.Equal(12, Play.Runner.GetComponent<RunnerController>().runSpeed, 2);
 		Assert.Equal(1.2f + 1, camera.orthographicSize, 2);
+		// the camera settles one unit behind the hero, where it was before the shake
+		Assert.Equal(0.5f, camera.transform.position.y, 3);
+		Assert.Equal(Play.Runner.transform.position.z - 1, camera.transform.position.z, 3);
+		Assert.All(Object.FindObjectsOfType(typeof(SceneryController)), s => Assert.True(((Component)s).transform.position.z > camera.transform.position.z));
+		Assert.True(Seen(camera, "Sun(Clone)") && Seen(camera, "Moon(Clone)") && Seen(camera, "HUD"));
+		drama.BreakCombo();
 		Play.For(1.5f);
 		Assert.Equal("", hud.transform.Find("KillText").GetComponent<TextMesh>().text);
+		Assert.Equal("", hud.transform.Find("ComboText").GetComponent<TextMesh>().text);
 
 		Play.Runner.GetComponent<RunnerController>().OnRunnerHit();
 		Play.For(1.1f);
+		Assert.True(Seen(camera, "Quad_Game_Over") && GameObject.Find("Quad_Game_Over").renderer.enabled);
 		Assert.True((bool)Play.Field(Play.Find<HUDManager>(), "_fadeInDone"));
 		Play.For(9.6f);
 		Assert.Equal("RunnerOutro", Application.loadedLevelName);

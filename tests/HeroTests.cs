@@ -21,7 +21,8 @@ public class HeroTests
 		Play.For(1);
 		Assert.Equal("RunnerStateRun", Play.State());
 		Assert.Equal(0.2f, Play.Runner.transform.position.y, 2);
-		Assert.True(Play.Runner.transform.Find("FX_DustLand").GetComponent<ParticleEmitter>().emit);
+		ParticleEmitter dust = Play.Runner.transform.Find("FX_DustLand").GetComponent<ParticleEmitter>();
+		Assert.True(dust.emitted == 1 && !dust.emit);
 		Assert.Contains(Object.FindObjectsOfType(typeof(AudioSource)), a => ((AudioSource)a).gameObject == Play.Runner && ((AudioSource)a).clip != null && ((AudioSource)a).clip.name == "Footstep2");
 		float x = Play.Runner.transform.position.x;
 		Play.For(0.5f);
@@ -41,9 +42,15 @@ public class HeroTests
 		Assert.Equal("RunnerStateRebound", Play.State());
 		Assert.Equal(RunnerController.RunnerState.rebound, Hero._targetState);
 		Assert.Equal(1, (int)Play.Field(Play.Find<DramaManager>(), "_enemiesKilled"));
+		// the pool brings the dead enemy back, and it can be attacked again
+		GameObject killed = (GameObject)Play.Field(Play.Find<RunnerStateAttack>(), "_target");
+		killed.GetComponent<EnemyController>().Spawn(Play.Runner.transform.position + new Vector3(2, 0, 0));
+		Play.For(0.02f, "0");
+		Assert.Same(killed, Play.Field(Play.Find<RunnerStateAttack>(), "_target"));
 
+		// a touch asks for an attack in the step where the hero falls out: it dies all the same
 		Play.Runner.transform.position = new Vector3(hero.x + 6, -4.5f, 0);
-		Play.For(0.1f);
+		Play.For(0.1f, "0");
 		Assert.Equal("RunnerStateDead", Play.State());
 	}
 
@@ -77,7 +84,7 @@ public class HeroTests
 	}
 
 	[Fact]
-	public void LandingCountsJumpsAgainAndASideHitKillsOnceAndEndsTheRun()
+	public void LandingCountsJumpsAgainAndACrashIntoAHigherBlockKillsOnceWithNoFootstepAfter()
 	{
 		Play.StartRun();
 		Play.For(0.2f);
@@ -90,14 +97,17 @@ public class HeroTests
 		Assert.False(Hero.dualJump);
 		Assert.Equal(RunnerController.RunnerState.forward, Hero._targetState);
 
+		Play.Find<BlocksFactory>().Spawn(0, Play.Runner.transform.position + new Vector3(2, 0.3f, 0));
+		Play.For(0.5f);
+		Assert.Equal("RunnerStateDead", Play.State());
+		float seenDead = (float)Play.Field(Play.Find<HUDManager>(), "_timeSeenDead");
+		Assert.True(seenDead > 0);
+		int steps = (int)Play.Field(Play.Runner.GetComponent<RunnerSFXController>(), "_hitCount");
 		Hero.OnRunnerHit();
 		Play.For(0.5f);
-		float seenDead = (float)Play.Field(Play.Find<HUDManager>(), "_timeSeenDead");
-		Hero.OnRunnerHit();
-		Play.For(0.1f);
 		Assert.Equal("RunnerStateDead", Play.State());
 		Assert.Equal(seenDead, (float)Play.Field(Play.Find<HUDManager>(), "_timeSeenDead"));
-		Assert.Equal((int)Play.Runner.transform.position.x, Play.Find<PersistenceManager>().GetLastDistance());
+		Assert.Equal(steps, (int)Play.Field(Play.Runner.GetComponent<RunnerSFXController>(), "_hitCount"));
 	}
 
 	[Fact]

@@ -62,6 +62,12 @@ public class LevelTests
 		Assert.Equal(3, (int)Play.Field(drama, "_enemiesKilled"));
 		Assert.Equal(0.3f, (float)Play.Field(Object.FindObjectOfType(typeof(RunnerCameraController)), "_shake"));
 		Assert.True(GameObject.Find("FireworkExplosion(Clone)").GetComponent<ParticleSystem>().isPlaying);
+
+		// the hero runs into an enemy: ouch
+		drama.RegisterEnemyKill();
+		Play.Find<EnemiesManager>().AddEnemy(Play.Runner.transform.position + new Vector3(1, 0, 0), new float[] { 1 }, 1);
+		Play.For(0.3f);
+		Assert.Equal(0, (int)Play.Field(drama, "_currentCombo"));
 	}
 
 	[Fact]
@@ -81,10 +87,14 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void PoolsSpawnTheLongestParkedFirstAndTheManagerParksWhatIsFarBehind()
+	public void PoolsMeasureTheirTemplatesSpawnTheLongestParkedFirstAndTheManagerParksWhatIsFarBehind()
 	{
-		Play.StartRun();
+		Play.Boot();
+		Engine.LoadScene("RunnerRunning");
+		Play.For(0.1f);
 		BlocksFactory blocks = Play.Find<BlocksFactory>();
+		Assert.Equal(3, blocks._templates[1]._width);
+		Assert.Equal(2, blocks._templates[1]._height);
 		RunnerObjectInstance first = blocks.Spawn(0, new Vector3(-100, -5, 0));
 		Assert.True(first._transform.gameObject.active);
 		for (int i = 1; i < blocks._poolSize; i++)

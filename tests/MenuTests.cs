@@ -19,6 +19,9 @@ public class MenuTests
 		Play.For(1);
 		Assert.Equal("SplashScreenMenuPage", Page());
 		Assert.Equal(0, Play.Find<PersistenceManager>().GetAllTimeDistanceRecord());
+		Renderer background = GameObject.Find("Background_Main").renderer;
+		Assert.Same(Play.Find<Menu>()._backgroundSplashScreen, background.material.mainTexture);
+		Assert.True(background.enabled && background.material.color.a == 1);
 
 		Play.For(0.04f, "0");
 		Assert.Equal("MainMenuPage", Page());
@@ -28,6 +31,7 @@ public class MenuTests
 		Assert.True(Shown("ButtonPlay") && !Shown("ButtonOptions"));
 		Play.For(2.5f);
 		Assert.True(Shown("ButtonOptions") && Shown("ButtonOpenFeint") && Shown("ButtonOtherGames"));
+		Assert.Contains(GUI.drawn, d => d.texture == Play.Find<Menu>()._buttonOtherGames && d.color.a == 1);
 	}
 
 	[Fact]
@@ -49,7 +53,12 @@ public class MenuTests
 		Assert.Equal("OptionsMenuPage", Page());
 		Play.For(1, "0.5@480,150");
 		Assert.Equal("CreditsMenuPage", Page());
-		Play.For(2, "0.5@50,50", "1.5@50,50");
+		Assert.DoesNotContain(GUI.drawn, d => d.texture == Play.Find<Menu>()._buttonCredits);
+		// the credits page has no options buttons: a touch on the sound button's place only goes back
+		Play.For(1, "0.5@280,360");
+		Assert.Equal("OptionsMenuPage", Page());
+		Assert.Equal(10, Play.Find<PersistenceManager>().GetSoundsVolume());
+		Play.For(1, "0.5@50,50");
 		Assert.Equal("MainMenuPage", Page());
 		Play.For(2, "0.5@480,220", "1.5@480,150");
 		Assert.Equal(1, NativeNotifications.dashboardLaunches);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -23,11 +24,13 @@ static class Play
 		Scenes.Start();
 	}
 
+	/// <summary>Plays on with the touches; the game's code must have thrown nothing so far.</summary>
 	public static void For(float seconds, params string[] touches)
 	{
 		List<Touching> list = new List<Touching>();
 		foreach (string touch in touches) list.Add(Touching.Parse(touch));
 		Program.Play(seconds, list, false);
+		Assert.Empty(Engine.Errors);
 	}
 
 	/// <summary>Boots, loads the run scene and touches once its story is told: the run is on.</summary>

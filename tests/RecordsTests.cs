@@ -44,6 +44,19 @@ public class RecordsTests
 	}
 
 	[Fact]
+	public void ARunLeftByATouchWhileTheDeadHeroFallsIsSavedIntoTheRecords()
+	{
+		Play.StartRun();
+		Play.For(1);
+		int distance = (int)Play.Runner.transform.position.x;
+		Play.Runner.GetComponent<RunnerController>().OnRunnerHit();
+		Play.For(1.2f, "0.3");
+		Assert.Equal("RunnerIntro", Application.loadedLevelName);
+		Assert.Equal(distance, Records.GetAllTimeDistanceRecord());
+		Assert.Equal(distance, Records.GetAllTimeTotalDistance());
+	}
+
+	[Fact]
 	public void SaveRecordKeepsTodaysBestOnTheSameDayAndRestartsItOnANewOne()
 	{
 		Play.Boot();
@@ -74,12 +87,12 @@ public class RecordsTests
 		Play.Boot();
 		Assert.Equal(DateTime.MinValue, Records.GetSavedDateTime());
 		DateTime today = DateTime.Now.Date;
-		PlayerPrefs.SetInt("_todayDateKey", today.Day);
-		Assert.Equal(today, Records.GetSavedDateTime());
-		if (today.Day < 28)
+		// every day of a month, so that both sides of today are met whatever the date
+		for (int day = 1; day <= 31; day++)
 		{
-			PlayerPrefs.SetInt("_todayDateKey", 28);
-			Assert.Equal(today.AddMonths(-1).Month, Records.GetSavedDateTime().Month);
+			PlayerPrefs.SetInt("_todayDateKey", day);
+			DateTime month = day <= today.Day ? today : today.AddMonths(-1);
+			Assert.Equal(new DateTime(month.Year, month.Month, Math.Min(day, DateTime.DaysInMonth(month.Year, month.Month))), Records.GetSavedDateTime());
 		}
 	}
 

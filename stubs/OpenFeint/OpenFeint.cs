@@ -9,12 +9,7 @@ namespace OpenFeint
 	/// <summary>The settings the game hands to Initialize.</summary>
 	public class env
 	{
-		public readonly string key, secret, gameName;
-		public readonly object options;
-		public env(string key, string secret, string gameName, object options)
-		{
-			this.key = key; this.secret = secret; this.gameName = gameName; this.options = options;
-		}
+		public env(string key, string secret, string gameName, object options) {}
 	}
 
 	public static class OpenFeintURL
@@ -24,8 +19,8 @@ namespace OpenFeint
 
 	public static class OpenFeint
 	{
-		public static env settings;
-		public static bool Initialized { get { return settings != null; } }
+		internal static env settings;
+		internal static bool Initialized { get { return settings != null; } }
 		static readonly NativeSettings _nativeSettings = new NativeSettings();
 
 		public static void Initialize(env initSettings)

@@ -6,13 +6,13 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int width = 1, height = 1;
+		internal int width = 1, height = 1;
 	}
 
 	public class Texture2D : Texture
 	{
 		Color[] _pixels;
-		public Texture2D(int width, int height)
+		internal Texture2D(int width, int height)
 		{
 			this.width = width; this.height = height;
 			_pixels = new Color[width * height];
@@ -23,12 +23,9 @@ namespace UnityEngine
 	}
 
 	public class Font : Object {}
-	public class TextAsset : Object { public string text; }
+	public class TextAsset : Object {}
 
-	public class AudioClip : Object
-	{
-		public float length = 1;
-	}
+	public class AudioClip : Object {}
 
 	public class Material : Object
 	{
@@ -39,11 +36,12 @@ namespace UnityEngine
 		internal Material Copy() { return (Material)MemberwiseClone(); }
 	}
 
-	/// <summary>Bounds are those of a unit box under the transform's position and scale.</summary>
+	/// <summary>Bounds are those of a unit box under the transform's position and scale; as on the
+	/// engine, an asset or an inactive object has none (empty bounds).</summary>
 	public class Renderer : Component
 	{
 		public Material material = new Material();
-		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+		public Bounds bounds { get { return InWorld ? new Bounds(transform.position, transform.lossyScale) : new Bounds(); } }
 		internal override void OnCloned() { material = material.Copy(); }
 	}
 
@@ -59,7 +57,8 @@ namespace UnityEngine
 	public class MeshFilter : Component { public Mesh mesh; }
 	public class TextMesh : Component { public string text = ""; }
 
-	/// <summary>A box: center and size in the object's space, scaled by the transform.</summary>
+	/// <summary>A box: center and size in the object's space, scaled by the transform; empty for an
+	/// asset or an inactive object.</summary>
 	public class Collider : Component
 	{
 		public bool isTrigger;
@@ -69,11 +68,11 @@ namespace UnityEngine
 		{
 			get
 			{
+				if (!InWorld) return new Bounds();
 				Vector3 s = transform.lossyScale;
 				return new Bounds(transform.position + Vector3.Scale(s, center), new Vector3(System.Math.Abs(s.x * size.x), System.Math.Abs(s.y * size.y), System.Math.Abs(s.z * size.z)));
 			}
 		}
-		public Rigidbody attachedRigidbody { get { return rigidbody; } }
 	}
 
 	public class BoxCollider : Collider {}
@@ -85,8 +84,6 @@ namespace UnityEngine
 		public Vector3 angularVelocity;
 		public Quaternion rotation = Quaternion.identity;
 		public bool useGravity = true;
-		public bool isKinematic;
-		public float mass = 1;
 
 		/// <summary>An impulse away from the centre (lowered by upwardsModifier), fading to nothing at the radius.</summary>
 		public void AddExplosionForce(float force, Vector3 position, float radius, float upwardsModifier)
@@ -94,7 +91,7 @@ namespace UnityEngine
 			Vector3 from = position - new Vector3(0, upwardsModifier, 0);
 			Vector3 d = transform.position - from;
 			float fade = 1 - Mathf.Clamp01(d.magnitude / radius);
-			velocity += d.normalized * (force * fade / mass);
+			velocity += d.normalized * (force * fade);
 		}
 	}
 
@@ -102,8 +99,7 @@ namespace UnityEngine
 	{
 		public Color backgroundColor;
 		public float orthographicSize = 5;
-		public bool orthographic = true;
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		internal float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		public static Camera main
 		{
@@ -123,10 +119,8 @@ namespace UnityEngine
 		public float volume = 1;
 		public float pitch = 1;
 		public bool loop;
-		public bool isPlaying;
 
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
+		public void Play() {}
 
 		/// <summary>As the engine does: a one-shot object that plays the clip where it is asked.</summary>
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
@@ -144,34 +138,29 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public WrapMode wrapMode;
 	}
 
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> _states = new Dictionary<string, AnimationState>();
-		/// <summary>The clip last played or faded to.</summary>
-		public string playing;
 
 		public AnimationState this[string name]
 		{
 			get
 			{
 				AnimationState s;
-				if (!_states.TryGetValue(name, out s)) _states[name] = s = new AnimationState { name = name };
+				if (!_states.TryGetValue(name, out s)) _states[name] = s = new AnimationState();
 				return s;
 			}
 		}
 
-		public void CrossFade(string animation) { playing = animation; }
-		public void Play(string animation) { playing = animation; }
-		public bool IsPlaying(string animation) { return playing == animation; }
+		public void CrossFade(string animation) {}
 
 		internal override void OnCloned()
 		{
 			Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-			foreach (KeyValuePair<string, AnimationState> s in _states) states[s.Key] = new AnimationState { name = s.Key, wrapMode = s.Value.wrapMode };
+			foreach (KeyValuePair<string, AnimationState> s in _states) states[s.Key] = new AnimationState { wrapMode = s.Value.wrapMode };
 			_states = states;
 		}
 	}

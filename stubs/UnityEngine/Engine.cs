@@ -88,12 +88,6 @@ namespace UnityEngine
 			Time.time = Time.frameCount * FixedStep;
 		}
 
-		public static void Run(float seconds)
-		{
-			int frames = (int)Math.Round(seconds / FixedStep);
-			for (int i = 0; i < frames; i++) Step();
-		}
-
 		internal static IEnumerable<GameObject> LiveObjects()
 		{
 			foreach (GameObject go in _objects.ToArray())

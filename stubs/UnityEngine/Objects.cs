@@ -54,15 +54,6 @@ namespace UnityEngine
 			return original is Component ? (Object)copy.GetComponent(original.GetType()) : copy;
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Instantiate(original);
-			Transform t = copy is Component ? ((Component)copy).transform : ((GameObject)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
-		}
-
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach (Component c in Engine.LiveComponents())
@@ -87,8 +78,6 @@ namespace UnityEngine
 		public bool active = true;
 		public Transform transform;
 
-		public GameObject() : this("New Game Object") {}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -106,24 +95,12 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			if (name.StartsWith("/")) name = name.Substring(1);
-			if (name.Contains("/"))
-			{
-				int slash = name.IndexOf('/');
-				foreach (GameObject go in Engine.LiveObjects())
-					if (go.transform.parent == null && go.name == name.Substring(0, slash))
-					{
-						Transform t = go.transform.Find(name.Substring(slash + 1));
-						if (t) return t.gameObject;
-					}
-				return null;
-			}
 			foreach (GameObject go in Engine.LiveObjects())
 				if (go.name == name) return go;
 			return null;
 		}
 
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
@@ -135,7 +112,7 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(string type) { return AddComponent(Engine.TypeByName(type)); }
 
-		public Component GetComponent(Type type)
+		internal Component GetComponent(Type type)
 		{
 			foreach (Component c in _components)
 				if (type.IsInstanceOfType(c)) return c;
@@ -155,17 +132,16 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
+		internal Animation animation { get { return GetComponent<Animation>(); } }
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		internal void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
+		internal void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
@@ -209,10 +185,12 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
 		public void SendMessageUpwards(string methodName) { gameObject.SendMessageUpwards(methodName); }
+
+		/// <summary>An object of the scene and active, so it has a place in the world.</summary>
+		internal bool InWorld { get { return !gameObject._isAsset && gameObject.ActiveInHierarchy; } }
 
 		// A clone gets its own copies of what the engine keeps per component (a material, states).
 		internal virtual void OnCloned() {}
@@ -249,7 +227,7 @@ namespace UnityEngine
 		Transform _parent;
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
-		public Quaternion rotation = Quaternion.identity;
+		internal Quaternion rotation = Quaternion.identity;
 
 		public Transform parent
 		{
@@ -264,8 +242,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform root { get { return _parent == null ? this : _parent.root; } }
-		public int childCount { get { return _children.Count; } }
+		internal Transform root { get { return _parent == null ? this : _parent.root; } }
 
 		public Vector3 lossyScale
 		{
@@ -299,7 +276,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform GetChild(int index) { return _children[index]; }
 		public IEnumerator GetEnumerator() { return _children.ToArray().GetEnumerator(); }
 	}
 }

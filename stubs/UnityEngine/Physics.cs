@@ -9,15 +9,10 @@ namespace UnityEngine
 		public Vector3 point;
 		/// <summary>Points from the other collider towards this one.</summary>
 		public Vector3 normal;
-		public Collider thisCollider, otherCollider;
 	}
 
 	public class Collision
 	{
-		public Collider collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.rigidbody; } }
 		public ContactPoint[] contacts;
 	}
 
@@ -52,7 +47,7 @@ namespace UnityEngine
 			foreach (Component c in Engine.LiveComponents())
 			{
 				Rigidbody body = c as Rigidbody;
-				if (body == null || body.isKinematic) continue;
+				if (body == null) continue;
 				if (body.useGravity) body.velocity += gravity * Time.deltaTime;
 				_moved[body] = body.velocity * Time.deltaTime;
 				body.transform.position += _moved[body];
@@ -66,7 +61,7 @@ namespace UnityEngine
 					Collider a = colliders[i], b = colliders[j];
 					if (!a || !b || !a.enabled || !b.enabled) continue;
 					Rigidbody ra = a.rigidbody, rb = b.rigidbody;
-					if ((ra == null || ra.isKinematic) && (rb == null || rb.isKinematic)) continue;
+					if (ra == null && rb == null) continue;
 					if (a.transform.root == b.transform.root) continue;
 					Bounds ba = a.bounds, near = b.bounds;
 					near.size += Vector3.one * _contactSlack;
@@ -83,7 +78,7 @@ namespace UnityEngine
 						b.gameObject.Deliver("OnTriggerEnter", a);
 						continue;
 					}
-					Vector3 normal = Separate(a, b, ra != null && !ra.isKinematic ? ra : rb);
+					Vector3 normal = Separate(a, b, ra != null ? ra : rb);
 					if (!began) continue;
 					a.gameObject.Deliver("OnCollisionEnter", Hit(a, b, normal));
 					b.gameObject.Deliver("OnCollisionEnter", Hit(b, a, -normal));
@@ -93,8 +88,8 @@ namespace UnityEngine
 
 		static Collision Hit(Collider self, Collider other, Vector3 normal)
 		{
-			ContactPoint contact = new ContactPoint { point = self.bounds.ClosestPoint(other.bounds.center), normal = normal, thisCollider = self, otherCollider = other };
-			return new Collision { collider = other, contacts = new ContactPoint[] { contact } };
+			ContactPoint contact = new ContactPoint { point = self.bounds.ClosestPoint(other.bounds.center), normal = normal };
+			return new Collision { contacts = new ContactPoint[] { contact } };
 		}
 
 		/// <summary>Pushes the moving body out along the axis it came in by (else the axis of least

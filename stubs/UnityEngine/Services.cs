@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float time;
 		public static int frameCount;
 		public static float deltaTime { get { return Engine.FixedStep; } }
-		public static float fixedDeltaTime { get { return Engine.FixedStep; } }
 	}
 
 	public static class Screen
@@ -26,9 +25,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public TouchPhase phase;
-		public Vector2 position;
 	}
 
 	/// <summary>One finger, set by the host before each frame; it also drives mouse button 0, as on a phone.</summary>
@@ -54,7 +51,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			TouchPhase phase = _down ? (_wasDown ? TouchPhase.Stationary : TouchPhase.Began) : TouchPhase.Ended;
-			return new Touch { fingerId = 0, phase = phase, position = _position };
+			return new Touch { phase = phase };
 		}
 
 		public static Vector3 mousePosition { get { return new Vector3(_position.x, _position.y, 0); } }
@@ -110,7 +107,6 @@ namespace UnityEngine
 			return _values.TryGetValue(key, out v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void DeleteAll() { _values.Clear(); Save(); }
 
 		static void Set(string key, string value)
 		{
@@ -118,7 +114,7 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void Save()
+		internal static void Save()
 		{
 			if (_filePath == null) return;
 			List<string> lines = new List<string>();
@@ -169,7 +165,7 @@ namespace UnityEngine
 	/// <summary>One thing OnGUI drew: a texture or a label, with the GUI colour at the time.</summary>
 	public class GUIDrawn
 	{
-		public Rect rect;
+		internal Rect rect;
 		public Texture texture;
 		public string text;
 		public Color color;
@@ -193,7 +189,7 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture image) { _drawing.Add(new GUIDrawn { rect = position, texture = image, color = color }); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { DrawTexture(position, image); }
-		public static void Label(Rect position, string text) { _drawing.Add(new GUIDrawn { rect = position, text = text, color = color }); }
+		internal static void Label(Rect position, string text) { _drawing.Add(new GUIDrawn { rect = position, text = text, color = color }); }
 		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
 	}
 }
