@@ -102,6 +102,8 @@ public static class Program
 			line += " runner=" + runner.transform.position + " " + (state != null ? state.GetType().Name : "-")
 				+ " speed=" + runner.GetComponent<RunnerController>().runSpeed.ToString("0.0", CultureInfo.InvariantCulture);
 		}
+		GameObject background = GameObject.Find("Background_Main");
+		if (background) line += " background=" + background.renderer.material.mainTexture.name;
 		GameObject audio = GameObject.Find("AudioManager");
 		if (audio) line += " music=" + audio.audio.volume.ToString("0.00", CultureInfo.InvariantCulture);
 		return line;

@@ -84,13 +84,16 @@ public class ProceedButton : MonoBehaviour
                 flowManager.GoToRunning();
                 break;
             case "ButtonOptions":
+                menu.Show(menu._backgroundOptions);
                 menu.PushMenuPage(new OptionsMenuPage(menu));
                 break;
             case "Button_Credits":
+                menu.Show(menu._backgroundCredits);
                 menu.PushMenuPage(new CreditsMenuPage(menu));
                 break;
             case "InvisibleButton":
                 menu.PopMenuPage();
+                menu.Show(menu.GetMenuPage() is OptionsMenuPage ? menu._backgroundOptions : menu._backgroundMain);
                 break;
             case "ButtonOpenFeint":
                 OpenFeintManager openFeintManager = (OpenFeintManager)FindObjectOfType(typeof(OpenFeintManager));
@@ -112,6 +115,8 @@ public class ProceedButton : MonoBehaviour
                 break;
             case "ButtonLanguage":
                 ((LocalizationManager)FindObjectOfType(typeof(LocalizationManager))).ChangeToNextLanguage();
+                // the reload puts the main page's localized background on the quad
+                menu.Show(menu._backgroundOptions);
                 break;
         }
         

@@ -68,6 +68,24 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void EachPageShowsItsBackgroundAfterAPushABackAndALanguageChange()
+	{
+		Play.Boot();
+		Menu menu = Play.Find<Menu>();
+		Material background = GameObject.Find("Background_Main").renderer.material;
+		Play.For(7.5f, "1", "7@480,290");
+		Assert.Same(menu._backgroundOptions, background.mainTexture);
+		Play.For(1, "0.5@680,360");
+		Assert.Same(menu._backgroundOptions, background.mainTexture);
+		Play.For(1, "0.5@480,150");
+		Assert.Same(menu._backgroundCredits, background.mainTexture);
+		Play.For(1, "0.5");
+		Assert.Same(menu._backgroundOptions, background.mainTexture);
+		Play.For(1, "0.5@50,50");
+		Assert.Same(menu._backgroundMain, background.mainTexture);
+	}
+
+	[Fact]
 	public void VolumeButtonsStepAndSaveTheSettingsAndTheMusicFollowsAtOnce()
 	{
 		Play.Boot();
