@@ -23,7 +23,7 @@ public class BackgroundController : MonoBehaviour
         float cameraX = transform.parent.position.x;
         
         // move past camera?
-        if(transform.localPosition.x < cameraX - _wrapDistance)
-            transform.localPosition = new Vector3(cameraX + _wrapDistance, 0, 0);
+        if(transform.position.x < cameraX - _wrapDistance)
+            transform.position = transform.parent.position + new Vector3(_wrapDistance, 0, 0);
     }
 }

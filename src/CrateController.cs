@@ -20,7 +20,7 @@ public class CrateController : PropController
     }
     
     /// <summary>
-    /// Clears the explosion state for reuse; the runner-contact flag is not reset.
+    /// Clears the explosion state and the runner-contact flag for reuse.
     /// </summary>
     protected override void Reset()
     {
@@ -28,6 +28,7 @@ public class CrateController : PropController
         
         _explosionTriggered = false;
         _destroyed = false;    
+        _triggeredByRunnerContact = false;
     }
     
     private void OnTriggerEnter(Collider other)

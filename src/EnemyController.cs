@@ -96,10 +96,9 @@ public class EnemyController : RunnerObjectController
                 // Attacks once each time the button is held while the runner is going forward.
                 if (Input.GetMouseButton(0) && _runnerController._targetState == RunnerController.RunnerState.forward)
                 {
-                    animation[_animNameStand].wrapMode = WrapMode.Loop;
-
                     if(!_hasAttacked)
                     {
+                        animation[_animNameStand].wrapMode = WrapMode.Loop;
                         SendMessage("OnLeantween", null, SendMessageOptions.DontRequireReceiver);
                         animation.CrossFade(_animNameAttack);
                         _hasAttacked = true;

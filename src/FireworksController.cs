@@ -44,6 +44,12 @@ public class FireworksController : PropController
         GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
         GetComponent<Rigidbody>().angularVelocity = new Vector3(0,0,0);
         GetComponent<Rigidbody>().rotation = Quaternion.identity;
+        
+        // undoing the launch and the blast, so the rocket rests until launched again
+        _launched = false;
+        GetComponent<Rigidbody>().useGravity = true;
+        _pivot.Find("Fireworks_Energy").collider.enabled = true;
+        _pivot.Find("Fireworks_Energy").transform.GetComponent<ParticleSystem>().Play();
     }
 
     private void ActivateReactor(bool activate)

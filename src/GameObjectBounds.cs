@@ -25,6 +25,7 @@ public class GameObjectBounds : MonoBehaviour
     
     private void ComputeCollisionBounds () {
         Collider collider = this.collider;
+        bool hadCollider = collider;
         if (!collider){
             // A temporary disabled box sized to the renderer bounds gives collision bounds to
             // objects that have no collider.
@@ -34,13 +35,15 @@ public class GameObjectBounds : MonoBehaviour
 
             // Reads the renderer bounds, so ComputeRendererBounds must run first.
             Bounds bounds = _rendererBounds;
-            boxCollider.center = bounds.center;
-            boxCollider.size = bounds.size;
+            // The box takes its center and size in the object's own space.
+            boxCollider.center = transform.InverseTransformPoint(bounds.center);
+            boxCollider.size = new Vector3(bounds.size.x / transform.lossyScale.x, bounds.size.y / transform.lossyScale.y, bounds.size.z / transform.lossyScale.z);
         }
         _collisionBounds = collider.bounds;
-        // The collider is destroyed after its bounds are read, whether it was added here or
-        // already there.
-        Destroy (collider);
+        // Only a box added here is destroyed after its bounds are read; the object's own
+        // collider stays.
+        if (!hadCollider)
+            Destroy (collider);
 
         _referencePositionAndScaleAreValid = true;
     }

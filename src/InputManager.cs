@@ -106,7 +106,7 @@ public class InputManager : MonoBehaviour
         }
     }
     
-    private void FixedUpdate()
+    private void Update()
     {   
         HandlePCInput();
         HandleIPhoneInput();

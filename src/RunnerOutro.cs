@@ -41,8 +41,8 @@ public class RunnerOutro : MonoBehaviour
     
     void Update()
     {
-        // The timer only counts on frames with no accepted touch; once _loading is set, the else
-        // branch keeps calling LoadIntro.
+        // The timer only counts on frames with no accepted touch; once _loading is set, no
+        // other load is asked for.
         if(Input.GetMouseButtonDown(0) && !_loading && _canProceed)
         {
             _loading = true;
@@ -53,7 +53,7 @@ public class RunnerOutro : MonoBehaviour
         {
             // Time.deltaTime, so the timeout is in seconds whatever the frame rate.
             _displayCounter += Time.deltaTime;
-            if(_displayCounter >= _displayLength)
+            if(_displayCounter >= _displayLength && !_loading)
             {
                 _loading = true;
                 LoadIntro();

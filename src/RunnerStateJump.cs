@@ -8,6 +8,7 @@ public class RunnerStateJump : RunnerState
 	
 	float _timeEnterJump;
 	bool _canJump;
+	bool _touchBegan;
 	
 	RunnerStateAttack _runnerStateAttack;
 	RunnerStateExplode _runnerStateExplode;
@@ -65,12 +66,21 @@ public class RunnerStateJump : RunnerState
 	}
 
 	/// <summary>
-	/// A touch that begins on the ground jumps.
+	/// A touch that begins while the hero runs or lands asks for a jump at the next step.
+	/// </summary>
+	void OnTouchBegin()
+	{
+		_touchBegan = _stateMachine.GetCurrentState() is RunnerStateRun || _stateMachine.GetCurrentState() is RunnerStateLand;
+	}
+
+	/// <summary>
+	/// A touch that began on the ground jumps.
 	/// </summary>
 	public void ToJump_Trans()
 	{
-		if(Input.GetMouseButtonDown(0) && _runner.IsOnGround())
+		if(_touchBegan && _runner.IsOnGround())
 			_stateMachine.ChangeState("RunnerStateJump");
+		_touchBegan = false;
 	}
 
 	/// <summary>

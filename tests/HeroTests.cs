@@ -36,7 +36,7 @@ public class HeroTests
 		Play.For(1.2f);
 		Vector3 hero = Play.Runner.transform.position;
 		Play.Find<EnemiesManager>().AddEnemy(hero + new Vector3(4, 0.5f, 0), new float[] { 1 }, 1);
-		Play.For(0.35f, "0", "0.15");
+		Play.For(0.39f, "0", "0.15");
 		Assert.Equal("RunnerStateAttack", Play.State());
 		Play.For(0.15f);
 		Assert.Equal("RunnerStateRebound", Play.State());

@@ -62,12 +62,24 @@ public class LevelTests
 		Assert.Equal(3, (int)Play.Field(drama, "_enemiesKilled"));
 		Assert.Equal(0.3f, (float)Play.Field(Object.FindObjectOfType(typeof(RunnerCameraController)), "_shake"));
 		Assert.True(GameObject.Find("FireworkExplosion(Clone)").GetComponent<ParticleSystem>().isPlaying);
+		// the pool brings the blasted rocket back with its energy on again
+		FireworksController rocket = Play.Find<FireworksController>();
+		rocket.Freeze();
+		rocket.Spawn(Play.Runner.transform.position + new Vector3(12, 0.1f, 0));
+		Transform energy = rocket.transform.Find("Fireworks_Pivot/Fireworks_Energy");
+		Assert.True(energy.collider.enabled && energy.GetComponent<ParticleSystem>().isPlaying);
 
 		// the hero runs into an enemy: ouch
 		drama.RegisterEnemyKill();
 		Play.Find<EnemiesManager>().AddEnemy(Play.Runner.transform.position + new Vector3(1, 0, 0), new float[] { 1 }, 1);
 		Play.For(0.3f);
 		Assert.Equal(0, (int)Play.Field(drama, "_currentCombo"));
+
+		// an enemy's missed attack breaks the combo once, not again at each later touch
+		Play.For(0.1f, "0");
+		drama.RegisterEnemyKill();
+		Play.For(0.1f, "0");
+		Assert.Equal(1, (int)Play.Field(drama, "_currentCombo"));
 	}
 
 	[Fact]

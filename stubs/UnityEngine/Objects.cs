@@ -262,6 +262,13 @@ namespace UnityEngine
 
 		public void Translate(Vector3 translation) { position = position + translation; }
 
+		/// <summary>A world point in this object's own space (no rotation here).</summary>
+		public Vector3 InverseTransformPoint(Vector3 point)
+		{
+			Vector3 s = lossyScale, d = point - position;
+			return new Vector3(d.x / s.x, d.y / s.y, d.z / s.z);
+		}
+
 		public Transform Find(string path)
 		{
 			Transform t = this;
